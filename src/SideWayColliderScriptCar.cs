@@ -1,0 +1,102 @@
+/*
+ * A SideLeft trigger nudges this object +1 on x and a SideRight trigger nudges it −1 on z, once
+ * per frame of overlap, with speed1 set to 3; Invoke restores 25 after three seconds and reverses
+ * each nudge on the same axis after five.
+ */
+using UnityEngine;
+
+public class SideWayColliderScriptCar : MonoBehaviour
+{
+	bool some2;
+	bool some3;
+	Vector3 tempL;
+	Vector3 tempF;
+	Vector3 tempL1;
+	Vector3 tempF1;
+	public hoMove speed1;
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (some2) {
+			
+			tempL = transform.position;
+			tempL.x++;
+			speed1.ChangeSpeed (3);
+			Invoke ("SpeedRetainFun", 3f);
+			transform.position = tempL;
+			Invoke ("LeftReturn", 5);
+		}
+		if (some3) {
+			
+			tempF = transform.position;
+			// The right-side nudge moves along z, and RightReturn adds the unit back on z.
+			tempF.z--;
+			speed1.ChangeSpeed (3);
+			Invoke ("SpeedRetainFun", 3f);
+			transform.position = tempF;
+			Invoke ("RightReturn", 5f);
+			
+		}
+	}
+
+	void SpeedRetainFun ()
+	{
+		speed1.ChangeSpeed (25);
+	}
+	
+	void LeftReturn ()
+	{
+		tempL1 = transform.position;
+		tempL1.x--;
+		transform.position = tempL1;
+	}
+	
+	void RightReturn ()
+	{
+		tempF1 = transform.position;
+		tempF1.z++;
+		transform.position = tempF1;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "SideLeft") {
+			some2 = true;
+		}
+		
+		if (col.gameObject.tag == "SideRight") {
+			some3 = true;
+		}
+		
+	}
+	
+	/// <summary>
+	/// Exit only stops new nudges.
+	/// </summary>
+	void OnTriggerExit (Collider coll)
+	{
+		if (coll.gameObject.tag == "SideLeft") {
+			some2 = false;
+			
+		}
+		if (coll.gameObject.tag == "SideRight") {
+			some3 = false;
+		}
+	}
+
+
+
+
+	
+
+
+
+
+
+	
+}

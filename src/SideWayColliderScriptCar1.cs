@@ -1,0 +1,95 @@
+/*
+ * Nudges this object one unit along x each frame it overlaps a SideLeft or SideRight trigger, sets
+ * speedChange to 3, and through Invoke restores 25 after three seconds and undoes each nudge after
+ * five.
+ */
+using UnityEngine;
+
+public class SideWayColliderScriptCar1 : MonoBehaviour
+{
+	bool some2;
+	bool some3;
+	Vector3 tempL;
+	Vector3 tempF;
+	Vector3 tempL1;
+	Vector3 tempF1;
+
+	public hoMove speedChange;
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (some2) {
+
+			tempL = transform.position;
+			tempL.x++;
+			speedChange.ChangeSpeed (3);
+			// Queued on every frame the flag holds, so a 40-frame stay queues 40 restores and 40
+			// one-unit returns.
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempL;
+			Invoke ("LeftReturn", 5);
+		}
+		if (some3) {
+
+			tempF = transform.position;
+			tempF.x--;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempF;
+			Invoke ("RightReturn", 5f);
+
+		}
+	}
+
+	void SpeedRetainer ()
+	{
+		speedChange.ChangeSpeed (25);
+	}
+
+	void LeftReturn ()
+	{
+		tempL1 = transform.position;
+		tempL1.x--;
+		transform.position = tempL1;
+	}
+
+	void RightReturn ()
+	{
+		tempF1 = transform.position;
+		tempF1.x++;
+		transform.position = tempF1;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "SideLeft") {
+			some2 = true;
+		}
+
+		if (col.gameObject.tag == "SideRight") {
+			some3 = true;
+		}
+
+	}
+
+	/// <summary>
+	/// Clearing the flag stops new nudges; returns already queued still fire.
+	/// </summary>
+	void OnTriggerExit (Collider coll)
+	{
+		if (coll.gameObject.tag == "SideLeft") {
+			some2 = false;
+
+		}
+		if (coll.gameObject.tag == "SideRight") {
+			some3 = false;
+		}
+	}
+
+
+}

@@ -1,0 +1,95 @@
+/*
+ * Each frame this object overlaps a SideLeft or SideRight trigger, it is pushed one unit along x
+ * and speedChange is set to 3; Invoke restores 23 three seconds later and pushes it back five
+ * seconds later.
+ */
+using UnityEngine;
+
+public class SideWayColliderScriptCar_021 : MonoBehaviour
+{
+	bool some2;
+	bool some3;
+	Vector3 tempL;
+	Vector3 tempF;
+	Vector3 tempL1;
+	Vector3 tempF1;
+
+	public hoMove speedChange;
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (some2) {
+
+			tempL = transform.position;
+			tempL.x++;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempL;
+			Invoke ("LeftReturn", 5);
+		}
+		if (some3) {
+
+			tempF = transform.position;
+			tempF.x--;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempF;
+			// One RightReturn is queued per frame in the zone, so after a 10-frame stay ten calls
+			// add back the ten units taken off x.
+			Invoke ("RightReturn", 5f);
+
+		}
+	}
+
+	void SpeedRetainer ()
+	{
+		speedChange.ChangeSpeed (23);
+	}
+
+	void LeftReturn ()
+	{
+		tempL1 = transform.position;
+		tempL1.x--;
+		transform.position = tempL1;
+	}
+
+	void RightReturn ()
+	{
+		tempF1 = transform.position;
+		tempF1.x++;
+		transform.position = tempF1;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "SideLeft") {
+			some2 = true;
+		}
+
+		if (col.gameObject.tag == "SideRight") {
+			some3 = true;
+		}
+
+	}
+
+	/// <summary>
+	/// Exiting only stops new pushes; pending Invoke calls still run.
+	/// </summary>
+	void OnTriggerExit (Collider coll)
+	{
+		if (coll.gameObject.tag == "SideLeft") {
+			some2 = false;
+
+		}
+		if (coll.gameObject.tag == "SideRight") {
+			some3 = false;
+		}
+	}
+
+
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class SideWayColliderScriptCar_024 : MonoBehaviour
+{
+
+    bool some2;
+    bool some3;
+    Vector3 tempL;
+    Vector3 tempF;
+    Vector3 tempL1;
+    Vector3 tempF1;
+
+    public hoMove speed4;
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+        if (some2)
+        {
+            tempL = transform.position;
+            tempL.z = tempL.z + 1;
+            speed4.ChangeSpeed(3);
+            Invoke("speedRetainFun4", 3);
+            transform.position = tempL;
+            Invoke("LeftReturn", 5);
+
+        }
+        if (some3)
+        {
+            tempF = transform.position;
+            tempF.z = tempF.z - 1;
+            speed4.ChangeSpeed(3);
+            Invoke("speedRetainFun4", 3);
+            transform.position = tempF;
+            Invoke("RightReturn", 5);
+        }
+
+
+    }
+
+    void speedRetainFun4()
+    {
+        speed4.ChangeSpeed(23);
+    }
+
+    void LeftReturn()
+    {
+        tempL1 = transform.position;
+        tempL1.z = tempL1.z - 1;
+        transform.position = tempL1;
+    }
+    void RightReturn()
+    {
+        tempF1 = transform.position;
+        tempF1.z = tempF1.z + 1;
+        transform.position = tempF1;
+    }
+
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "SideLeft")
+        {
+            some2 = true;
+        }
+
+        if (col.gameObject.tag == "SideRight")
+        {
+            some3 = true;
+        }
+    }
+
+    private void OnTriggerExit(Collider coll)
+    {
+        if (coll.gameObject.tag == "SideLeft")
+        {
+            some2 = false;
+        }
+        if (coll.gameObject.tag == "SideRight")
+        {
+            some3 = false;
+        }
+    }
+}

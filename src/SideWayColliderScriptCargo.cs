@@ -1,0 +1,95 @@
+/*
+ * For every frame spent inside a SideLeft or SideRight trigger, this object steps one unit along x
+ * and speedChange drops to 3; a call queued for three seconds later restores 21, and one queued
+ * for five seconds later reverses the step.
+ */
+using UnityEngine;
+
+public class SideWayColliderScriptCargo : MonoBehaviour
+{
+	bool some2;
+	bool some3;
+	Vector3 tempL;
+	Vector3 tempF;
+	Vector3 tempL1;
+	Vector3 tempF1;
+
+	public hoMove speedChange;
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (some2) {
+
+			tempL = transform.position;
+			tempL.x++;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempL;
+			Invoke ("LeftReturn", 5);
+		}
+		if (some3) {
+
+			tempF = transform.position;
+			tempF.x--;
+			speedChange.ChangeSpeed (3);
+			// Each frame queues its own restore, so the last one fires three seconds after the
+			// final frame in the zone.
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempF;
+			Invoke ("RightReturn", 5f);
+
+		}
+	}
+
+	void SpeedRetainer ()
+	{
+		speedChange.ChangeSpeed (21);
+	}
+
+	void LeftReturn ()
+	{
+		tempL1 = transform.position;
+		tempL1.x--;
+		transform.position = tempL1;
+	}
+
+	void RightReturn ()
+	{
+		tempF1 = transform.position;
+		tempF1.x++;
+		transform.position = tempF1;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "SideLeft") {
+			some2 = true;
+		}
+
+		if (col.gameObject.tag == "SideRight") {
+			some3 = true;
+		}
+
+	}
+
+	/// <summary>
+	/// Only the flags change here; scheduled calls are left in place.
+	/// </summary>
+	void OnTriggerExit (Collider coll)
+	{
+		if (coll.gameObject.tag == "SideLeft") {
+			some2 = false;
+
+		}
+		if (coll.gameObject.tag == "SideRight") {
+			some3 = false;
+		}
+	}
+
+
+}

@@ -1,0 +1,95 @@
+/*
+ * While this object overlaps a SideLeft or SideRight trigger, every frame shifts it one unit along
+ * x and sets speedChange to 3; Invoke brings the speed back to 19 after three seconds and undoes
+ * each shift after five.
+ */
+using UnityEngine;
+
+public class SideWayColliderScriptTruck1 : MonoBehaviour
+{
+	bool some2;
+	bool some3;
+	Vector3 tempL;
+	Vector3 tempF;
+	Vector3 tempL1;
+	Vector3 tempF1;
+
+	public hoMove speedChange;
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (some2) {
+
+			tempL = transform.position;
+			tempL.x++;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempL;
+			// Every frame in the zone adds one queued LeftReturn, so a 30-frame stay queues 30
+			// calls that together restore the 30 units.
+			Invoke ("LeftReturn", 5);
+		}
+		if (some3) {
+
+			tempF = transform.position;
+			tempF.x--;
+			speedChange.ChangeSpeed (3);
+			Invoke ("SpeedRetainer", 3f);
+			transform.position = tempF;
+			Invoke ("RightReturn", 5f);
+
+		}
+	}
+
+	void SpeedRetainer ()
+	{
+		speedChange.ChangeSpeed (19);
+	}
+
+	void LeftReturn ()
+	{
+		tempL1 = transform.position;
+		tempL1.x--;
+		transform.position = tempL1;
+	}
+
+	void RightReturn ()
+	{
+		tempF1 = transform.position;
+		tempF1.x++;
+		transform.position = tempF1;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "SideLeft") {
+			some2 = true;
+		}
+
+		if (col.gameObject.tag == "SideRight") {
+			some3 = true;
+		}
+
+	}
+
+	/// <summary>
+	/// Exit clears the flags, which stops new shifts and leaves queued calls to run.
+	/// </summary>
+	void OnTriggerExit (Collider coll)
+	{
+		if (coll.gameObject.tag == "SideLeft") {
+			some2 = false;
+
+		}
+		if (coll.gameObject.tag == "SideRight") {
+			some3 = false;
+		}
+	}
+
+
+}

@@ -1,0 +1,48 @@
+/*
+ * Moves the object one unit toward -x on every frame it stays inside a trigger tagged SideRight.
+ * Nothing moves it back, so the shift remains and grows with the number of frames spent inside.
+ */
+using UnityEngine;
+
+public class SideWay_2 : MonoBehaviour {
+
+	private bool some3;
+
+	private Vector3 tempL;
+
+
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		if( some3 == true)
+		{
+			tempL = transform.position;
+			tempL.x = tempL.x - 1f;
+			transform.position = tempL;
+			
+		}
+	}
+
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.gameObject.tag == "SideRight")
+		{
+			some3 = true;
+		}
+	}
+	
+	
+	void  OnTriggerExit (Collider coll )
+	{  
+		if(coll.gameObject.tag == "SideRight")
+		{
+			some3 = false;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class rotate_lock : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Rotate(0, 0, -80f * Time.deltaTime);
+	}
+}
