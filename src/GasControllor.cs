@@ -165,14 +165,14 @@ public class GasControllor : MonoBehaviour
 		pressing=false;
 	}
 	/// <summary>
-	/// Resumes play. Sound returns only when VolumeScript.checkSound is 0, and the bar restarts at
-	/// 0.5 while currentFuel goes back to maxFuel.
+	/// Resumes play. Sound returns only when VolumeScript.checkSound is 0, and the bar restarts
+	/// full while currentFuel goes back to maxFuel.
 	/// </summary>
 	public void Refilling1()
 	{
 		Time.timeScale=1;
 		refillPopup.SetActive(false);
-		fuelBar.fillAmount=0.5f;
+		fuelBar.fillAmount=1f;
 		currentFuel=maxFuel;
 		refillCheck=true;
 		mControl.canvasObj.SetActive(true);

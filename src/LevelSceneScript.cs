@@ -13,6 +13,11 @@ public  class LevelSceneScript : MonoBehaviour {
 	public GameObject levlock5;
 	// Use this for initialization
 	void Start () {
+		MissionConrol.count = PlayerPrefs.GetFloat("count");
+		MissionConrol.level2 = PlayerPrefs.GetInt ("level2");
+		MissionConrol.level3 = PlayerPrefs.GetInt ("level3");
+		MissionConrol.level4 = PlayerPrefs.GetInt ("level4");
+		MissionConrol.level5 = PlayerPrefs.GetInt ("level5");
         if (VolumeScript.checkSound == 0)
         {
             AudioListener.volume = 1;

@@ -115,14 +115,14 @@ public class LoadLevel1Script : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Goes to the "Loadingcene" scene rather than a level, and hides the interstitial instead of
+	/// Goes to the "LoadingScene" scene rather than a level, and hides the interstitial instead of
 	/// the large native ad.
 	/// </summary>
 	public void GameScene5() //BtnClick
 	{
 		
 		Time.timeScale = 1.0f;
-		Application.LoadLevel("Loadingcene");
+		Application.LoadLevel("LoadingScene");
 		if (!Application.isEditor)
        {
 		   AdsManager.Instance.hideBanner();

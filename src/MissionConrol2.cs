@@ -236,7 +236,7 @@ public class MissionConrol2 : MonoBehaviour {
 			tonnel.roofCamBtn.SetActive (false);
 			tonnel.l2BackCAmBtn.SetActive (false);
 			tonnel.internalUI.SetActive (true);
-			tonal1 = true;
+			MissionConrol.tonal1 = true;
 		}
 		if (tMission.gameObject.tag == "Path") {
 			arrow1.SetActive (false);
@@ -273,7 +273,7 @@ public class MissionConrol2 : MonoBehaviour {
 			tonnel.roofCamBtn.SetActive (false);
 			tonnel.l2BackCAmBtn.SetActive (false);
 			tonnel.internalUI.SetActive (false);
-			tonal1 = false;
+			MissionConrol.tonal1 = false;
 		}
 
 		if (tonnal1.gameObject.tag == "Turn") {

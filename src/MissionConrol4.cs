@@ -291,7 +291,7 @@ public class MissionConrol4 : MonoBehaviour
 			tonnel.roofCamBtn.SetActive (false);
 			tonnel.l2BackCAmBtn.SetActive (false);
 			tonnel.internalUI.SetActive (true);
-			tonal1 = true;
+			MissionConrol.tonal1 = true;
                      
 		}
 
@@ -334,7 +334,7 @@ public class MissionConrol4 : MonoBehaviour
 			tonnel.roofCamBtn.SetActive (false);
 			tonnel.l2BackCAmBtn.SetActive (false);
 			tonnel.internalUI.SetActive (false);
-			tonal1 = false;
+			MissionConrol.tonal1 = false;
 
 		}
 

@@ -1,6 +1,6 @@
 /*
- * Rotates the GUI matrix by angle around a pivot at the object's local x and y, and recomputes
- * that pivot on every GUI pass while running in the editor.
+ * Draws texture in rect, rotated by angle around a pivot at the object's local x and y, then
+ * restores the GUI matrix. It recomputes that pivot on every GUI pass while running in the editor.
  */
 using UnityEngine;
 
@@ -36,6 +36,8 @@ public class RPMSmeter : MonoBehaviour {
 
 		Matrix4x4 matrixBackup = GUI.matrix;
 		GUIUtility.RotateAroundPivot (angle, pivot);
+		GUI.DrawTexture (rect, texture);
+		GUI.matrix = matrixBackup;
 	
 	}
 }

@@ -230,7 +230,7 @@ public class SceneLoadMain : MonoBehaviour {
 	}
 	public void RateUsFunc()
 	{
-		Application.OpenURL("https://play.google.com/store/apps/com.cargo.truck.driving.simulator");
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.cargo.truck.driving.simulator");
 	}
 	public void fbFunc()
 	{

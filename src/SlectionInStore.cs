@@ -131,6 +131,11 @@ public class SlectionInStore : MonoBehaviour {
 
 	void Start () 
 	{
+		MissionConrol.count = PlayerPrefs.GetFloat("count");
+		MissionConrol.level2 = PlayerPrefs.GetInt ("level2");
+		MissionConrol.level3 = PlayerPrefs.GetInt ("level3");
+		MissionConrol.level4 = PlayerPrefs.GetInt ("level4");
+		MissionConrol.level5 = PlayerPrefs.GetInt ("level5");
 		
 		// PlayerPrefs.GetInt returns 0 for a key never written, so on a first run every paid paint
 		// starts locked.

@@ -1,6 +1,6 @@
 /*
- * Spins the object about its vertical axis at 3 × rotationsPerMinute degrees per second, which is
- * 15 with the default value.
+ * Spins the object about its vertical axis at 6 × rotationsPerMinute degrees per second, which is
+ * 30 with the default value.
  */
 using UnityEngine;
 
@@ -15,6 +15,6 @@ public class TruckRotation_Store : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate (0, 3* rotationsPerMinute * Time.deltaTime, 0);
+		transform.Rotate (0, 6* rotationsPerMinute * Time.deltaTime, 0);
 	}
 }

@@ -1,6 +1,7 @@
 /*
  * Controls a dust particle system through collisions. Emission starts switched off, and it is
- * turned off again whenever this object begins touching a collider tagged Player.
+ * turned off again whenever this object begins touching a collider tagged Player, and back on
+ * when that contact ends.
  */
 using UnityEngine;
 
@@ -17,7 +18,7 @@ public class TyreRR : MonoBehaviour {
 	
 	}
 
-	void OncolliderExit(Collision col)
+	void OnCollisionExit(Collision col)
 	{
 		if (col.gameObject.tag == "Player") 
 		{

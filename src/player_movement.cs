@@ -371,6 +371,7 @@ public class player_movement : MonoBehaviour {
 
 	void backCamSwitch()
 	{
+		camSwitch.back_camera_enter();
 	}
 	void apply_break_after_death()
 	{

@@ -22,7 +22,7 @@ public class StoreCams : MonoBehaviour {
 	
 	}
 
-	void Cam1Fun()
+	public void Cam1Fun()
 	{
 		cam1.SetActive (false);
 		cam2.SetActive (true);
@@ -30,7 +30,7 @@ public class StoreCams : MonoBehaviour {
 		cam4.SetActive (false);
 	}
 
-	void Cam2Fun()
+	public void Cam2Fun()
 	{
 		cam1.SetActive (false);
 		cam2.SetActive (false);
@@ -38,7 +38,7 @@ public class StoreCams : MonoBehaviour {
 		cam4.SetActive (false);
 	}
 
-	void Cam3Fun()
+	public void Cam3Fun()
 	{
 		cam1.SetActive (false);
 		cam2.SetActive (false);
@@ -46,7 +46,7 @@ public class StoreCams : MonoBehaviour {
 		cam4.SetActive (true);
 	}
 
-	void Cam4Fun()
+	public void Cam4Fun()
 	{
 		cam1.SetActive (true);
 		cam2.SetActive (false);
