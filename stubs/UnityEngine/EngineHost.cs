@@ -111,7 +111,6 @@ namespace UnityEngine
 			foreach (GameObject go in Live())
 				if (go.transform.parent == null && !go.kept) DestroyNow(go);
 			objects.RemoveAll(o => o.destroyed);
-			Debug.Log("Loaded scene " + scene.name);
 			SceneManager.RaiseLoaded(scene);
 		}
 

@@ -89,7 +89,7 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { SceneManager.LoadScene(index); }
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManager.LoadSceneAsync(name); }
 		public static AsyncOperation LoadLevelAsync(int index) { return SceneManager.LoadSceneAsync(index); }
-		public static void OpenURL(string url) { EngineHost.openedURL = url; Debug.Log("OpenURL " + url); }
+		public static void OpenURL(string url) { EngineHost.openedURL = url; }
 		public static void Quit()
 		{
 			foreach (GameObject go in EngineHost.Live())
