@@ -63,7 +63,7 @@ namespace UnityEngine
 			ResumeCoroutines(c => c.waiting is WaitForEndOfFrame);
 			DestroyDue();
 			Input.EndFrame();
-			if (SceneManager.pending.HasValue) LoadPending();
+			if (SceneManager.pending.HasValue && Time.frameCount >= SceneManager.pendingFrame) LoadPending();
 		}
 
 		/// <summary>Runs frames of the given length for the given number of seconds of real time.</summary>

@@ -161,14 +161,17 @@ namespace UnityEngine.SceneManagement
 	{
 		internal static Scene active = new Scene { name = "", buildIndex = -1 };
 		internal static Scene? pending;
+		internal static int pendingFrame;
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		internal static void ClearEvents() { sceneLoaded = null; }
 
 		public static Scene GetActiveScene() { return active; }
-		public static void LoadScene(string sceneName) { pending = Named(sceneName); }
-		public static void LoadScene(int sceneBuildIndex) { pending = Indexed(sceneBuildIndex); }
-		public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation { readyFrame = Time.frameCount + 1 }; }
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { LoadScene(sceneBuildIndex); return new AsyncOperation { readyFrame = Time.frameCount + 1 }; }
+		public static void LoadScene(string sceneName) { pending = Named(sceneName); pendingFrame = Time.frameCount; }
+		public static void LoadScene(int sceneBuildIndex) { pending = Indexed(sceneBuildIndex); pendingFrame = Time.frameCount; }
+		public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return Async(); }
+		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { LoadScene(sceneBuildIndex); return Async(); }
+		// An asynchronous load takes effect at the end of the next frame, and is done from then on.
+		static AsyncOperation Async() { pendingFrame = Time.frameCount + 1; return new AsyncOperation { readyFrame = pendingFrame }; }
 
 		static Scene Named(string sceneName) { return new Scene { name = sceneName, buildIndex = EngineHost.buildScenes.IndexOf(sceneName) }; }
 		static Scene Indexed(int index)
