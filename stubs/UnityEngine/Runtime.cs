@@ -141,7 +141,7 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		internal int readyFrame;
-		public bool isDone { get { return Time.frameCount >= readyFrame; } }
+		public bool isDone { get { return Time.frameCount > readyFrame; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public bool allowSceneActivation { get; set; } = true;
 	}
