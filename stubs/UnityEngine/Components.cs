@@ -19,9 +19,7 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			velocity += mode == ForceMode.Force ? force / mass * Time.fixedDeltaTime
-				: mode == ForceMode.Acceleration ? force * Time.fixedDeltaTime
-				: mode == ForceMode.Impulse ? force / mass : force;
+			velocity += mode == ForceMode.Acceleration || mode == ForceMode.VelocityChange ? force : force / mass;
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 	}

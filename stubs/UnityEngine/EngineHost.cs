@@ -108,8 +108,12 @@ namespace UnityEngine
 		{
 			Scene scene = SceneManager.pending.Value;
 			SceneManager.pending = null;
-			foreach (GameObject go in Live())
-				if (go.transform.parent == null && !go.kept) DestroyNow(go);
+			GameObject[] roots = Live().Where(go => go.transform.parent == null && !go.kept).ToArray();
+			// As on an unload, every script is disabled while all the scene still stands, then destroyed.
+			foreach (GameObject go in roots)
+				foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>())
+					if (mb.enabled && mb.awoken && mb.gameObject.activeInHierarchy) { Call(mb, "OnDisable", null); mb.unloading = true; }
+			foreach (GameObject go in roots) DestroyNow(go);
 			objects.RemoveAll(o => o.destroyed);
 			SceneManager.RaiseLoaded(scene);
 		}
@@ -238,7 +242,7 @@ namespace UnityEngine
 			if (c.destroyed) return;
 			if (c is MonoBehaviour mb)
 			{
-				if (mb.enabled && mb.awoken && c.gameObject.activeInHierarchy) Call(mb, "OnDisable", null);
+				if (mb.enabled && mb.awoken && c.gameObject.activeInHierarchy && !mb.unloading) Call(mb, "OnDisable", null);
 				if (mb.awoken) Call(mb, "OnDestroy", null);
 				StopCoroutines(mb, null);
 				timers.RemoveAll(t => t.owner == mb);

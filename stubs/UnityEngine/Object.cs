@@ -293,8 +293,8 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
-		internal override void ResetEngineState() { base.ResetEngineState(); awoken = false; started = false; }
+		internal bool awoken, started, unloading;
+		internal override void ResetEngineState() { base.ResetEngineState(); awoken = false; started = false; unloading = false; }
 
 		public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
