@@ -76,7 +76,7 @@ public class sounds : MonoBehaviour {
         {
             colission_source.Play();
         }
-        else
+        else if (PlayerPrefs.GetInt("Sound") != 0 || coll.death)
         {
             if (colission_source.isPlaying)
                 colission_source.Stop();
