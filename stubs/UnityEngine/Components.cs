@@ -5,17 +5,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration, VelocityChange }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public Vector3 centerOfMass;
 		public float mass = 1f;
-		public float drag;
 		public bool isKinematic;
-		public bool useGravity = true;
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -28,7 +25,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 		internal virtual void WorldBox(out Vector3 centre, out Vector3 half)
 		{
 			centre = transform.position;
@@ -47,21 +43,16 @@ namespace UnityEngine
 		}
 	}
 
-	public class SphereCollider : Collider { public float radius = 0.5f; }
-	public class MeshCollider : Collider { }
-
 	public class WheelCollider : Collider
 	{
 		public float motorTorque;
 		public float brakeTorque;
 		public float steerAngle;
 		public float rpm;
-		public float radius = 0.5f;
 	}
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded;
 		public Vector3 velocity { get; private set; }
 		public CollisionFlags Move(Vector3 motion)
 		{
@@ -71,7 +62,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CollisionFlags { None, Sides, Above, Below }
+	public enum CollisionFlags { None }
 
 	public class Collision
 	{
@@ -79,8 +70,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; }
 		public Transform transform { get { return gameObject.transform; } }
 		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
-		public Vector3 relativeVelocity { get; set; }
 	}
 
 	public struct Ray
@@ -88,8 +77,7 @@ namespace UnityEngine
 		public Vector3 origin;
 		Vector3 dir;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
-		public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return origin + dir * distance; }
+		public Vector3 direction { get { return dir; } }
 	}
 
 	public struct RaycastHit
@@ -99,17 +87,12 @@ namespace UnityEngine
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public static class Physics
 	{
 		public static void IgnoreCollision(Collider a, Collider b) { }
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore) { }
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit, float.PositiveInfinity); }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray.origin, ray.direction, out hit, maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, out RaycastHit hit, float.PositiveInfinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit hit, maxDistance); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity); }
 
 		// The ray against each active collider's box, taken in the box's own axes.
@@ -153,24 +136,18 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object { public float length = 1f; }
+	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		internal float startAt = -1f;
 		public bool isPlaying { get { return startAt >= 0f && Time.time >= startAt; } }
 		public void Play() { startAt = Time.time; }
 		public void Play(ulong delay) { startAt = Time.time + delay / 44100f; }
-		public void PlayDelayed(float delay) { startAt = Time.time + delay; }
-		public void PlayOneShot(AudioClip shot) { }
 		public void Stop() { startAt = -1f; }
-		public void Pause() { startAt = -1f; }
 	}
 
 	public class AudioListener : Behaviour
@@ -179,10 +156,8 @@ namespace UnityEngine
 		public static bool pause { get; set; }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+	public enum WrapMode { Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-
-	public class AnimationClip : Object { public float length = 1f; }
 
 	public class AnimationState
 	{
@@ -192,16 +167,13 @@ namespace UnityEngine
 		public float time;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public float weight = 1f;
 		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
 	}
 
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 
 		public AnimationState this[string name]
 		{
@@ -211,9 +183,7 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public bool isPlaying { get { foreach (var s in states.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
-		public bool Play() { return Play(clip != null ? clip.name : "default"); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play(string name, PlayMode mode)
 		{
@@ -224,8 +194,6 @@ namespace UnityEngine
 			s.enabled = true;
 			return true;
 		}
-		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name, mode); }
 		public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { if (states.TryGetValue(name, out AnimationState s)) { s.enabled = false; s.time = 0f; } }
@@ -247,21 +215,16 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public string playedState;
-		public float speed = 1f;
 		public void Play(string stateName) { playedState = stateName; }
-		public void Play(string stateName, int layer) { playedState = stateName; }
-		public void SetBool(string name, bool value) { }
 	}
 
-	public class Texture : Object { public int width = 1, height = 1; }
+	public class Texture : Object { }
 	public class Texture2D : Texture { }
 	public class Sprite : Object { }
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
 		public Texture mainTexture;
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; }
 		public Material() { }
 	}
 
@@ -269,16 +232,12 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials;
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float depth;
 		public static Camera main
 		{
 			get
@@ -298,36 +257,25 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightType { Spot, Directional, Point }
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public Color color = Color.white;
-		public float range = 10f;
 	}
 
 	public class ParticleSystem : Component
 	{
-		bool playing;
 		public bool enableEmission = true;
-		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
 	}
 
 	public class ParticleEmitter : Component
 	{
 		public bool emit;
-		public bool enabled = true;
 	}
 	public class EllipsoidParticleEmitter : ParticleEmitter { }
 
 	public class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
 		internal static readonly List<KeyValuePair<Rect, Texture>> drawn = new List<KeyValuePair<Rect, Texture>>();
 		public static void DrawTexture(Rect position, Texture image) { drawn.Add(new KeyValuePair<Rect, Texture>(position, image)); }
 		public static IList<KeyValuePair<Rect, Texture>> Drawn { get { return drawn; } }

@@ -46,13 +46,11 @@ namespace UnityEngine
 				Time.fixedTime += Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
 				Broadcast("FixedUpdate");
-				ResumeCoroutines(c => c.waiting is WaitForFixedUpdate);
 			}
 			Time.deltaTime = dt;
 			RunStarts();
 			Broadcast("Update");
-			ResumeCoroutines(c => c.waiting == null || c.waiting is WaitForSeconds && Time.time >= c.resumeAt - 1e-5f
-				|| c.waiting is AsyncOperation op && op.isDone || c.waiting is Coroutine inner && inner.done);
+			ResumeCoroutines(c => c.waiting == null);
 			RunTimers();
 			foreach (GameObject go in Live())
 				if (go.activeInHierarchy)
@@ -151,7 +149,7 @@ namespace UnityEngine
 			try
 			{
 				object result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args);
-				if (result is IEnumerator routine && name == "Start") return StartCoroutine(mb, routine);
+				if (result is IEnumerator routine && name == "Start") StartCoroutine(mb, routine);
 				return result;
 			}
 			catch (TargetInvocationException e)
@@ -197,7 +195,7 @@ namespace UnityEngine
 					else
 					{
 						if (mb.enabled && mb.awoken) Call(mb, "OnDisable", null);
-						StopCoroutines(mb, null);
+						StopCoroutines(mb);
 					}
 				}
 			}
@@ -244,7 +242,7 @@ namespace UnityEngine
 			{
 				if (mb.enabled && mb.awoken && c.gameObject.activeInHierarchy && !mb.unloading) Call(mb, "OnDisable", null);
 				if (mb.awoken) Call(mb, "OnDestroy", null);
-				StopCoroutines(mb, null);
+				StopCoroutines(mb);
 				timers.RemoveAll(t => t.owner == mb);
 			}
 			c.destroyed = true;
@@ -260,10 +258,6 @@ namespace UnityEngine
 		{
 			timers.RemoveAll(t => t.owner == owner && (method == null || t.method == method));
 		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return timers.Any(t => t.owner == owner && (method == null || t.method == method));
-		}
 		static void RunTimers()
 		{
 			foreach (Timer t in timers.OrderBy(x => x.due).ToArray())
@@ -277,43 +271,29 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			var co = new Coroutine(owner, routine);
 			coroutines.Add(co);
 			Advance(co);
-			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, Coroutine which)
+		static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (which == null || c == which)).ToArray()) { c.done = true; coroutines.Remove(c); }
+			coroutines.RemoveAll(c => c.owner == owner);
 		}
 		static void ResumeCoroutines(Func<Coroutine, bool> ready)
 		{
 			foreach (Coroutine c in coroutines.ToArray())
-				if (!c.done && (c.yieldFrame < Time.frameCount || c.waiting is WaitForEndOfFrame) && ready(c)) Advance(c);
+				if (coroutines.Contains(c) && (c.yieldFrame < Time.frameCount || c.waiting is WaitForEndOfFrame) && ready(c)) Advance(c);
 		}
 		static void Advance(Coroutine co)
 		{
-			while (true)
-			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { errors.Add(e); Debug.LogError(e); more = false; co.stack.Clear(); }
-				if (!more)
-				{
-					if (co.stack.Count > 0) co.stack.Pop();
-					if (co.stack.Count == 0) { co.done = true; coroutines.Remove(co); return; }
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				co.waiting = y;
-				co.yieldFrame = Time.frameCount;
-				if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
-				return;
-			}
+			bool more;
+			try { more = co.routine.MoveNext(); }
+			catch (Exception e) { errors.Add(e); Debug.LogError(e); more = false; }
+			if (!more) { coroutines.Remove(co); return; }
+			co.waiting = co.routine.Current;
+			co.yieldFrame = Time.frameCount;
 		}
 	}
 }

@@ -37,8 +37,6 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null, null); }
-		public static Object Instantiate(Object original) { return CloneObject(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return CloneObject(original, position, rotation); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)CloneObject(original, position, rotation); }
 
 		static Object CloneObject(Object original, Vector3? position, Quaternion? rotation)
@@ -104,8 +102,6 @@ namespace UnityEngine
 				}
 		}
 
-		internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
-
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object FindObjectOfType(Type type)
 		{
@@ -128,7 +124,6 @@ namespace UnityEngine
 		public int layer;
 		Transform transformField;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		public GameObject(string name, params Type[] components) : this(name, true, components) { }
 		internal GameObject(string name, bool register, params Type[] types)
@@ -149,7 +144,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfField; } internal set { activeSelfField = value; } }
 		public bool activeInHierarchy { get { return activeSelfField && (transformField.parent == null || transformField.parent.gameObject.activeInHierarchy); } }
-		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -158,8 +152,6 @@ namespace UnityEngine
 			activeSelfField = value;
 			EngineHost.ActiveChanged(before);
 		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -176,12 +168,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return null;
-		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed) return c;
 			return null;
 		}
 		public T[] GetComponents<T>()
@@ -205,25 +191,13 @@ namespace UnityEngine
 			foreach (Transform child in transformField.children) list.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			return list.ToArray();
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transformField; t != null; t = t.parent)
-				if (t.gameObject.GetComponent(typeof(T)) is Component c) return (T)(object)c;
-			return default(T);
-		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, true); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, false); }
 		void SendMessage(string methodName, object value, bool noArgument)
 		{
 			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour mb && !c.destroyed) EngineHost.Call(mb, methodName, noArgument ? null : new[] { value });
-		}
-		public void BroadcastMessage(string methodName)
-		{
-			SendMessage(methodName);
-			foreach (Transform child in transformField.children.ToArray()) child.gameObject.BroadcastMessage(methodName);
 		}
 
 		public static GameObject Find(string name)
@@ -262,16 +236,8 @@ namespace UnityEngine
 		internal virtual void ResetEngineState() { destroyed = false; }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public bool CompareTag(string t) { return gameObject.tag == t; }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public void BroadcastMessage(string methodName) { gameObject.BroadcastMessage(methodName); }
 	}
 
 	public class Behaviour : Component
@@ -288,7 +254,6 @@ namespace UnityEngine
 					EngineHost.Call(mb, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledField && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -298,44 +263,24 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineHost.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { EngineHost.CancelInvoke(this, methodName); }
-		public bool IsInvoking() { return EngineHost.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return EngineHost.IsInvoking(this, methodName); }
-
-		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)EngineHost.Call(this, methodName, null)); }
-		public void StopCoroutine(Coroutine routine) { EngineHost.StopCoroutines(this, routine); }
-		public void StopAllCoroutines() { EngineHost.StopCoroutines(this, null); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	// A script's Start that is a coroutine: it runs until it yields, then goes on where it waits.
+	internal sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal readonly IEnumerator routine;
 		internal object waiting;
-		internal float resumeAt;
 		internal int yieldFrame;
-		internal bool done;
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
 	}
 
 	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
 }

@@ -23,13 +23,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, S, W }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape }
+	public enum TouchPhase { Moved }
 
 	public struct Touch
 	{
-		public int fingerId;
-		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
@@ -49,16 +47,13 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldLastFrame.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !held.Contains(key) && heldLastFrame.Contains(key); }
 		public static float GetAxis(string axisName)
 		{
 			if (axes.TryGetValue(axisName, out float v)) return v;
 			if (!axisName.Equals("Horizontal") && !axisName.Equals("Vertical") && !axisName.StartsWith("Mouse")) throw new ArgumentException("Input Axis " + axisName + " is not setup.");
 			return 0f;
 		}
-		public static bool GetMouseButton(int button) { return mouse[button]; }
 		public static bool GetMouseButtonDown(int button) { return mouse[button] && !mouseLastFrame[button]; }
-		public static bool GetMouseButtonUp(int button) { return !mouse[button] && mouseLastFrame[button]; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
 
@@ -76,19 +71,13 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor }
-
 	public static class Application
 	{
 		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static int loadedLevel { get { return SceneManager.active.buildIndex; } }
 		public static string loadedLevelName { get { return SceneManager.active.name; } }
 		public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
 		public static void LoadLevel(int index) { SceneManager.LoadScene(index); }
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManager.LoadSceneAsync(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return SceneManager.LoadSceneAsync(index); }
 		public static void OpenURL(string url) { EngineHost.openedURL = url; }
 		public static void Quit()
 		{
@@ -106,14 +95,11 @@ namespace UnityEngine
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 		public static void Save() { }
 	}
@@ -121,7 +107,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 
@@ -133,8 +118,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 1280;
-		public static int height { get; set; } = 720;
+		public static int width { get; } = 1280;
+		public static int height { get; } = 720;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
 
@@ -142,14 +127,12 @@ namespace UnityEngine
 	{
 		internal int readyFrame;
 		public bool isDone { get { return Time.frameCount > readyFrame; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public struct Scene
 	{
@@ -165,11 +148,9 @@ namespace UnityEngine.SceneManagement
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		internal static void ClearEvents() { sceneLoaded = null; }
 
-		public static Scene GetActiveScene() { return active; }
 		public static void LoadScene(string sceneName) { pending = Named(sceneName); pendingFrame = Time.frameCount; }
 		public static void LoadScene(int sceneBuildIndex) { pending = Indexed(sceneBuildIndex); pendingFrame = Time.frameCount; }
 		public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return Async(); }
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { LoadScene(sceneBuildIndex); return Async(); }
 		// An asynchronous load takes effect at the end of the next frame, and is done from then on.
 		static AsyncOperation Async() { pendingFrame = Time.frameCount + 1; return new AsyncOperation { readyFrame = pendingFrame }; }
 
