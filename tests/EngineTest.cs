@@ -2,8 +2,10 @@
 // starts from its reset. Helpers build objects as a scene would hold them.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +33,21 @@ public abstract class EngineTest
 		var go = new GameObject(name);
 		go.SetActive(false);
 		return go;
+	}
+
+	/// <summary>The script, each of its empty public GameObject, Transform, Text, Image and WheelCollider fields
+	/// given an object of its own named after the field (GameObjects hidden unless shown), as a scene wires them.</summary>
+	protected static T Wired<T>(T script, bool shown = false) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(script) != null) continue;
+			if (f.FieldType == typeof(GameObject)) f.SetValue(script, shown ? new GameObject(f.Name) : Hidden(f.Name));
+			else if (f.FieldType == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
+			else if (f.FieldType == typeof(Text) || f.FieldType == typeof(Image) || f.FieldType == typeof(WheelCollider))
+				f.SetValue(script, new GameObject(f.Name).AddComponent(f.FieldType));
+		}
+		return script;
 	}
 
 	protected static void Frames(int count) { for (int i = 0; i < count; i++) EngineHost.Step(); }

@@ -2,7 +2,6 @@
 // cameras and the small effects (T10-T14, T18).
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -11,23 +10,6 @@ using Xunit;
 
 public class TruckDrivingTests : EngineTest
 {
-	/// <summary>The script on an object that wakes once its empty public GameObject, Transform, Text,
-	/// Image and WheelCollider fields hold objects named after them (GameObjects hidden), as in a scene.</summary>
-	static T Wired<T>() where T : Component
-	{
-		GameObject go = Hidden(typeof(T).Name);
-		T script = go.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields().Where(x => !x.IsStatic && x.GetValue(script) == null))
-		{
-			if (f.FieldType == typeof(GameObject)) f.SetValue(script, Hidden(f.Name));
-			else if (f.FieldType == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
-			else if (f.FieldType == typeof(Text) || f.FieldType == typeof(Image) || f.FieldType == typeof(WheelCollider))
-				f.SetValue(script, new GameObject(f.Name).AddComponent(f.FieldType));
-		}
-		go.SetActive(true);
-		return script;
-	}
-
 	/// <summary>The names of the script's GameObject fields that are active, in field order.</summary>
 	static string On(Component script)
 	{
@@ -57,9 +39,9 @@ public class TruckDrivingTests : EngineTest
 	{
 		GasControllor.pressing = false;
 		TerrianDust.terrian = false;
-		GasControllor gas = Wired<GasControllor>();
-		RCCUIBrake brake = Wired<RCCUIBrake>();
-		RCCUIBackword back = Wired<RCCUIBackword>();
+		GasControllor gas = Wired(Make<GasControllor>());
+		RCCUIBrake brake = Wired(Make<RCCUIBrake>());
+		RCCUIBackword back = Wired(Make<RCCUIBackword>());
 		back.gasCont = gas;
 		Frames(1);
 
@@ -93,7 +75,7 @@ public class TruckDrivingTests : EngineTest
 	[Fact]
 	public void T10_IndicatorsBlinkOnASecondCycleAndOneSideCancelsTheOther()
 	{
-		Lights lights = Wired<Lights>();
+		Lights lights = Wired(Make<Lights>());
 		GameObject right = lights.rFindicaterLight, left = lights.lFindicaterlight;
 		Action<GameObject, GameObject> blinksAlone = (side, other) => {
 			bool on = false, off = false;
@@ -129,7 +111,7 @@ public class TruckDrivingTests : EngineTest
 	[Fact]
 	public void T10_BrakeSmokeNeedsBrakeInputAndSpeedBothAtTheirThreshold()
 	{
-		RCCUIBrake pedal = Wired<RCCUIBrake>();
+		RCCUIBrake pedal = Wired(Make<RCCUIBrake>());
 		pedal.sensitivity = 0f;	// holds the input where the test puts it
 		var truck = new GameObject("truck");
 		Rigidbody body = truck.AddComponent<Rigidbody>();
@@ -160,7 +142,7 @@ public class TruckDrivingTests : EngineTest
 		GasControllor.pressing = false;
 		TerrianDust.terrian = false;
 		NoPaint();
-		GasControllor gas = Wired<GasControllor>();
+		GasControllor gas = Wired(Make<GasControllor>());
 		var truck = new GameObject("truck");
 		Rigidbody body = truck.AddComponent<Rigidbody>();
 		var car = truck.AddComponent<RCCCarControllerV2>();
@@ -168,7 +150,8 @@ public class TruckDrivingTests : EngineTest
 		WheelCollider right = new GameObject("wheelRR").AddComponent<WheelCollider>();
 		car.gasPedal = gas;
 		car.drivenWheels = new[] { left, right };
-		MissionConrol mission = Wired<MissionConrol>();
+		MissionConrol mission = Wired(Hidden(nameof(MissionConrol)).AddComponent<MissionConrol>());
+		mission.gameObject.SetActive(true);
 		mission.instance = car;
 
 		// The controller reads the throttle at its physics step, a frame behind the pedal.
@@ -196,7 +179,7 @@ public class TruckDrivingTests : EngineTest
 	public void T11_RCTruckHandlersDriveBrakeSteerAndCutDriveAtTopSpeed()
 	{
 		RCTruck.paused = false;
-		RCTruck rc = Wired<RCTruck>();
+		RCTruck rc = Wired(Make<RCTruck>());
 		Rigidbody body = rc.gameObject.AddComponent<Rigidbody>();
 		rc.rigidbody = body;
 		rc.topSpeed = 60f;
@@ -253,7 +236,7 @@ public class TruckDrivingTests : EngineTest
 		RCCCarControllerV2.brake = 2500f;
 		GasControllor.pressing = false;
 		TerrianDust.terrian = false;
-		GasControllor gas = Wired<GasControllor>();
+		GasControllor gas = Wired(Make<GasControllor>());
 		Tagged("Respawn");
 		Tagged("Player", new Vector3(100f, 0f, 0f));
 		var truck = new GameObject("dust");
@@ -320,7 +303,7 @@ public class TruckDrivingTests : EngineTest
 	[Fact]
 	public void T14_EachCamsViewLeavesOneCameraAndItsNextButtonOn()
 	{
-		Cams cams = Wired<Cams>();
+		Cams cams = Wired(Make<Cams>());
 		var views = new (Action press, string on)[] {
 			(cams.FrontCam, "frontCam lBackCamBtn"),
 			(cams.LBackCam, "mainCamera rBackCamBtn"),
@@ -392,9 +375,10 @@ public class TruckDrivingTests : EngineTest
 		RCCCarControllerV2.levfailed1 = false;
 		NoPaint();
 		var car = Make<RCCCarControllerV2>();
-		Cams cams = Wired<Cams>();
+		Cams cams = Wired(Make<Cams>());
 		Make<CamPos>().cam1Mov = cams;
-		var mission = Wired<MissionConrol2>();
+		var mission = Wired(Hidden(nameof(MissionConrol2)).AddComponent<MissionConrol2>());
+		mission.gameObject.SetActive(true);
 		mission.tonnel = cams;
 		cams.FrontCam();
 
@@ -425,7 +409,7 @@ public class TruckDrivingTests : EngineTest
 		RCCCarControllerV2.camMov = false;
 		var l2 = Make<L2BackCamPos>();
 		l2.transform.localPosition = new Vector3(1f, 2f, 3f);
-		Cams cams = Wired<Cams>();
+		Cams cams = Wired(Make<Cams>());
 		Make<RBackCamPos>().cam1Mov = cams;
 
 		EngineHost.Run(1.1f);

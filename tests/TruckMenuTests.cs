@@ -1,5 +1,4 @@
 // The truck game's menus: main menu, sound, loading, paint store, level select and the small scene helpers.
-using System.Reflection;
 using GoogleMobileAds.Common;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -8,24 +7,16 @@ using Xunit;
 
 public class TruckMenuTests : EngineTest
 {
-	/// <summary>Gives every public GameObject field of the script an object of its own, as the scene wires them.</summary>
-	static T Wired<T>(T script) where T : MonoBehaviour
-	{
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			if (f.FieldType == typeof(GameObject)) f.SetValue(script, new GameObject(f.Name));
-		return script;
-	}
-
 	static SceneLoadMain Menu()
 	{
-		var menu = Wired(Make<SceneLoadMain>());
+		var menu = Wired(Make<SceneLoadMain>(), true);
 		menu.gameObject.AddComponent<AudioSource>();
 		return menu;
 	}
 
 	static SlectionInStore Store()
 	{
-		var store = Wired(Make<SlectionInStore>());
+		var store = Wired(Make<SlectionInStore>(), true);
 		store.gameObject.AddComponent<MeshRenderer>();
 		store.changeMat = new Material[7];
 		for (int i = 0; i < 7; i++) store.changeMat[i] = new Material();
@@ -123,7 +114,7 @@ public class TruckMenuTests : EngineTest
 	public void T3_VolumeStartRestoresMuteAndButtonsToggleAndSaveIt()
 	{
 		PlayerPrefs.SetInt("checkSound", 1);
-		var volume = Wired(Make<VolumeScript>());
+		var volume = Wired(Make<VolumeScript>(), true);
 		Frames(1);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.True(volume.mute1.activeSelf);
@@ -217,7 +208,7 @@ public class TruckMenuTests : EngineTest
 		Frames(2);
 		Assert.Equal(3.5f, swiped.transform.eulerAngles.y, 3);
 
-		var cams = Wired(Make<StoreCams>());
+		var cams = Wired(Make<StoreCams>(), true);
 		GameObject[] all = { cams.cam1, cams.cam2, cams.cam3, cams.cam4 };
 		System.Action[] buttons = { cams.Cam1Fun, cams.Cam2Fun, cams.Cam3Fun, cams.Cam4Fun };
 		for (int i = 0; i < 4; i++)
@@ -233,7 +224,7 @@ public class TruckMenuTests : EngineTest
 		// A mission saved the unlock; the statics are stale until the level screen starts.
 		PlayerPrefs.SetInt("level3", 1);
 		MissionConrol.level2 = MissionConrol.level3 = MissionConrol.level4 = MissionConrol.level5 = 0;
-		var levels = Wired(Make<LevelSceneScript>());
+		var levels = Wired(Make<LevelSceneScript>(), true);
 		Frames(2);
 		Assert.False(levels.levlock3.activeSelf);
 		Assert.True(levels.levlock4.activeSelf);
@@ -262,7 +253,7 @@ public class TruckMenuTests : EngineTest
 	[Fact]
 	public void T6_DescriptionShowsOnlyTheSecondJob()
 	{
-		var description = Wired(Make<DescriptionScript>());
+		var description = Wired(Make<DescriptionScript>(), true);
 		description.DespFun2();
 		Assert.True(description.job2.activeSelf);
 		Assert.False(description.job1.activeSelf || description.job3.activeSelf || description.job4.activeSelf
@@ -352,14 +343,14 @@ public class TruckMenuTests : EngineTest
 	public void T17_ToGameModeOpensGameModesOnce()
 	{
 		ToGameMode.once = true;
-		var first = Wired(Make<ToGameMode>());
+		var first = Wired(Make<ToGameMode>(), true);
 		first.gameModeUI.SetActive(false);
 		Frames(1);
 		Assert.False(first.menuUI.activeSelf);
 		Assert.True(first.gameModeUI.activeSelf);
 		Assert.False(ToGameMode.once);
 
-		var next = Wired(Make<ToGameMode>());
+		var next = Wired(Make<ToGameMode>(), true);
 		Frames(1);
 		Assert.True(next.menuUI.activeSelf);
 	}

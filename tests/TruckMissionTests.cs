@@ -1,5 +1,4 @@
 // The truck missions: rewards, pause, gears and failing (T7), checkpoints (T8), fuel (T9) and ads (T16).
-using System.Reflection;
 using GoogleMobileAds.Common;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -8,16 +7,6 @@ using Xunit;
 
 public class TruckMissionTests : EngineTest
 {
-	/// <summary>The script on host, each of its GameObject, Text and Image fields wired to an object of its own (GameObjects hidden).</summary>
-	static T Wired<T>(GameObject host) where T : Component
-	{
-		T script = host.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			if (f.FieldType == typeof(GameObject)) f.SetValue(script, Hidden(f.Name));
-			else if (f.FieldType == typeof(Text) || f.FieldType == typeof(Image)) f.SetValue(script, new GameObject(f.Name).AddComponent(f.FieldType));
-		return script;
-	}
-
 	/// <summary>Mission 1's scene: the truck with its controller and MissionConrol, and the gas pedal, started.</summary>
 	static MissionConrol Level(out GasControllor gas, out RCCCarControllerV2 car)
 	{
@@ -27,8 +16,8 @@ public class TruckMissionTests : EngineTest
 		RCCCarControllerV2.engineTorque = 275f;
 		GameObject truck = Hidden("truck");
 		car = truck.AddComponent<RCCCarControllerV2>();
-		MissionConrol mission = Wired<MissionConrol>(truck);
-		gas = Wired<GasControllor>(new GameObject("gasPedal"));
+		MissionConrol mission = Wired(truck.AddComponent<MissionConrol>());
+		gas = Wired(new GameObject("gasPedal").AddComponent<GasControllor>());
 		gas.mControl = mission;
 		mission.refillingCheck = gas;
 		mission.instance = car;
@@ -75,7 +64,7 @@ public class TruckMissionTests : EngineTest
 
 		EngineHost.LoadScene("Level3");
 		GameObject truck = Hidden("truck");
-		MissionConrol3 mission3 = Wired<MissionConrol3>(truck);
+		MissionConrol3 mission3 = Wired(truck.AddComponent<MissionConrol3>());
 		truck.SetActive(true);
 		Frames(1);
 		Touch(mission3, "TM3");
@@ -162,7 +151,7 @@ public class TruckMissionTests : EngineTest
 		Assert.Equal("(10.0, 2.0, 30.0)", MissionConrol.respawnPos.ToString());
 		Assert.Equal("(0.0, 90.0, 0.0)", MissionConrol.respawnRot.ToString());
 
-		var mission4 = Wired<ResetingScript4>(new GameObject("truck4"));
+		var mission4 = Wired(new GameObject("truck4").AddComponent<ResetingScript4>());
 		mission4.Reset4Pos2Obj.transform.position = new Vector3(-5f, 0f, 12f);
 		mission4.Reset4Pos2Obj.transform.eulerAngles = new Vector3(0f, 180f, 0f);
 		Touch(mission4, "Reset2222");
@@ -175,7 +164,7 @@ public class TruckMissionTests : EngineTest
 	public void T8_CheckUnknownTagLeavesTheRespawnPoint()
 	{
 		MissionConrol mission = Level(out _, out _);
-		var mission4 = Wired<ResetingScript4>(new GameObject("truck4"));
+		var mission4 = Wired(new GameObject("truck4").AddComponent<ResetingScript4>());
 		MissionConrol.respawnPos = new Vector3(1f, 2f, 3f);
 		MissionConrol.respawnRot = new Vector3(0f, 45f, 0f);
 		Touch(mission, "Reset8");
