@@ -38,7 +38,7 @@ public class show_position_in_canvas : MonoBehaviour
 			transform.GetChild (3).gameObject.SetActive (false);
 		} else if(PlayerPrefs.GetInt("Knock_out",0)==1) {
 			GameObject canvas_text = transform.GetChild (1).gameObject;
-			if (position_obj.GetComponent<set_positions>().pos [which_pos_to_show].tag == "Player") {
+			if (position_obj.GetComponent<set_positions>().eleminated_bikes[Mathf.Abs((position_obj.GetComponent<set_positions>().pos.Length-which_pos_to_show))].tag == "Player") {
 				canvas_text.GetComponent<Text> ().text = PlayerPrefs.GetString ("playerNamee");
 			} else {
 				canvas_text.GetComponent<Text> ().text = position_obj.GetComponent<set_positions>().eleminated_bikes[Mathf.Abs((position_obj.GetComponent<set_positions>().pos.Length-which_pos_to_show))].name;
@@ -53,7 +53,7 @@ public class show_position_in_canvas : MonoBehaviour
 		} else {
 			GameObject canvas_text = transform.GetChild (1).gameObject;
 		
-			if (position_obj.GetComponent<set_positions>().pos [which_pos_to_show].tag == "Player") {
+			if (position_obj.GetComponent<set_positions>().eleminated_bikes[Mathf.Abs((position_obj.GetComponent<set_positions>().pos.Length-which_pos_to_show))].tag == "Player") {
 				canvas_text.GetComponent<Text> ().text = PlayerPrefs.GetString ("playerNamee");
 			} else {
 				canvas_text.GetComponent<Text> ().text = position_obj.GetComponent<set_positions>().eleminated_bikes[Mathf.Abs((position_obj.GetComponent<set_positions>().pos.Length-which_pos_to_show))].name;

@@ -336,6 +336,51 @@ public class BikeRaceTests : EngineTest
 		NoErrors();
 	}
 
+	/// <summary>The standings row past the bikes racing, once the grid has placed the player and a pool of
+	/// three opponents, and that row's name and status.</summary>
+	static string[] RowPastTheRace(out GameObject[] pool)
+	{
+		var player = new GameObject("player") { tag = "Player" };
+		pool = new[] { Hidden("Rossi"), Hidden("Marquez"), Hidden("Lorenzo") };
+		var grid = Make<set_positions_at_start>("bikes");
+		var enemies = grid.gameObject.AddComponent<how_many_enemies>();
+		enemies.homove_obj = pool;
+		enemies.stand = new[] { Hidden("stand1"), Hidden("stand2"), Hidden("stand3") };
+		enemies.total_oppoenets_in_ui = Make<Text>("total");
+		var ranking = Make<set_positions>("position_handler");
+		ranking.center = ranking.start = ranking.transform;
+		grid.obj_with_position_handler_Script = ranking.gameObject;
+		grid.all_bikes = new[] { player, pool[0], pool[1], pool[2] };
+		Wired(grid);
+		GameObject row = Hidden("fourth_place");
+		for (int i = 0; i < 5; i++) Child(row, "part" + i, typeof(Text));
+		var shown = row.AddComponent<show_position_in_canvas>();
+		shown.which_pos_to_show = 3;
+		shown.position_obj = ranking.gameObject;
+		EngineHost.Run(1.1f);
+		row.SetActive(true);
+		return new[] { row.transform.GetChild(1).GetComponent<Text>().text, row.transform.GetChild(3).GetComponent<Text>().text };
+	}
+
+	[Fact]
+	public void B9_RowsPastTheRaceNameTheLeftOutAndTheKnockedOutBikes()
+	{
+		knock_out_markers.reset();
+		PlayerPrefs.SetInt("Race", 1);
+		PlayerPrefs.SetInt("Opponents", 2);
+		string[] row = RowPastTheRace(out GameObject[] pool);
+		Assert.Equal(new[] { Array.Find(pool, b => !b.activeSelf).name, "Not Participating" }, row);
+		NoErrors();
+
+		EngineHost.Reset();
+		PlayerPrefs.SetInt("Knock_out", 1);
+		how_many_enemies.knock_out_opponents_now = 3;		// as earlier races left it: this one takes two
+		knock_out_markers.set_eliminated_bike(1);
+		Assert.Equal(new[] { "Marquez", "Knocked Out" }, RowPastTheRace(out _));
+		knock_out_markers.reset();
+		NoErrors();
+	}
+
 	[Fact]
 	public void B11_CamerasCycleViewsPullBackWithSpeedSlowAtRoadsideAndTurnBackWhenRollingBack()
 	{
