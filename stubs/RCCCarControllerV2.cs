@@ -8,7 +8,8 @@
  * RCCUIBackword.input, and drives the driven wheels: engineTorque x throttle in drive, the
  * negative of engineTorque x (throttle or reverse pedal) in reverse, nothing in neutral. Brake
  * torque is brake x brake input, and handbrakeInput follows the brake input. levfailed1 is raised
- * once when the truck's up axis points below the horizon.
+ * once when the truck's up axis points below the horizon, and the truck is then put back at rest at
+ * the last checkpoint: MissionConrol.respawnPos with the angles MissionConrol.respawnRot.
  * The gear and the flags are plain static fields; the field initialisers give the start state and
  * Awake puts the gear back in drive for each new scene.
  */
@@ -91,11 +92,16 @@ public class RCCCarControllerV2 : MonoBehaviour {
 			}
 		}
 
-		// Overturned: raise levfailed1 once, and again only after the truck has been upright.
+		// Overturned: raise levfailed1 once, and again only after the truck has been upright;
+		// the truck goes back to the last checkpoint, at rest.
 		if (transform.up.y < 0f) {
 			if (!overturned) {
 				overturned = true;
 				levfailed1 = true;
+				transform.position = MissionConrol.respawnPos;
+				transform.eulerAngles = MissionConrol.respawnRot;
+				if (rigid != null)
+					rigid.velocity = Vector3.zero;
 			}
 		} else {
 			overturned = false;

@@ -161,6 +161,32 @@ public class TruckMissionTests : EngineTest
 	}
 
 	[Fact]
+	public void T8_OverturnedTruckStandsAtRestAtTheLastCheckpointAndDrivesOnAfterTheFailedPanel()
+	{
+		MissionConrol mission = Level(out GasControllor gas, out RCCCarControllerV2 car);
+		var body = car.gameObject.AddComponent<Rigidbody>();
+		mission.ResetPos2Obj.transform.position = new Vector3(10f, 2f, 30f);
+		mission.ResetPos2Obj.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		Touch(mission, "Reset2");
+		car.transform.position = new Vector3(40f, 0f, 80f);
+		body.velocity = new Vector3(0f, 0f, 12f);
+		car.transform.eulerAngles = new Vector3(180f, 0f, 0f);
+		Frames(1);
+		Assert.True(mission.levelFailed.activeSelf);
+		Assert.Equal("(10.0, 2.0, 30.0)", car.transform.position.ToString());
+		Assert.Equal("(0.0, 90.0, 0.0)", car.transform.eulerAngles.ToString());
+		Assert.Equal(Vector3.zero, body.velocity);
+
+		mission.LevelClickFun();
+		gas.pointerDownFun();
+		EngineHost.Run(1f);
+		Assert.False(mission.levelFailed.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(gas.input > 0f);
+		NoErrors();
+	}
+
+	[Fact]
 	public void T8_CheckUnknownTagLeavesTheRespawnPoint()
 	{
 		MissionConrol mission = Level(out _, out _);
