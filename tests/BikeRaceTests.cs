@@ -272,6 +272,17 @@ public class BikeRaceTests : EngineTest
 		return bike;
 	}
 
+	/// <summary>A hidden row of the standings panel, its five parts, showing the given place of the ranking.</summary>
+	static GameObject StandingsRow(set_positions ranking, int place)
+	{
+		GameObject row = Hidden("place" + place);
+		for (int i = 0; i < 5; i++) Child(row, "part" + i, typeof(Text));
+		var shown = row.AddComponent<show_position_in_canvas>();
+		shown.which_pos_to_show = place;
+		shown.position_obj = ranking.gameObject;
+		return row;
+	}
+
 	[Fact]
 	public void B9_SetPositionsRanksByLapsAndWaypointsAndShowsThePlayersPlace()
 	{
@@ -304,11 +315,7 @@ public class BikeRaceTests : EngineTest
 		counter.player = player;
 		counter.tempWps = new int[3];
 		counter.tempLapNo = new int[3];
-		GameObject row = Hidden("second_place");
-		for (int i = 0; i < 5; i++) Child(row, "part" + i, typeof(Text));
-		var shown = row.AddComponent<show_position_in_canvas>();
-		shown.which_pos_to_show = 1;
-		shown.position_obj = ranking.gameObject;
+		GameObject row = StandingsRow(ranking, 1);
 
 		EngineHost.Run(1.1f);
 		Assert.Equal(new[] { player, fast, stalled }, ranking.pos);
@@ -352,11 +359,7 @@ public class BikeRaceTests : EngineTest
 		grid.obj_with_position_handler_Script = ranking.gameObject;
 		grid.all_bikes = new[] { player, pool[0], pool[1], pool[2] };
 		Wired(grid);
-		GameObject row = Hidden("fourth_place");
-		for (int i = 0; i < 5; i++) Child(row, "part" + i, typeof(Text));
-		var shown = row.AddComponent<show_position_in_canvas>();
-		shown.which_pos_to_show = 3;
-		shown.position_obj = ranking.gameObject;
+		GameObject row = StandingsRow(ranking, 3);
 		EngineHost.Run(1.1f);
 		row.SetActive(true);
 		return new[] { row.transform.GetChild(1).GetComponent<Text>().text, row.transform.GetChild(3).GetComponent<Text>().text };
