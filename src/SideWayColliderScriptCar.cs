@@ -1,6 +1,6 @@
 /*
  * A SideLeft trigger nudges this object +1 on x and a SideRight trigger nudges it −1 on z, once
- * per frame of overlap, with speed1 set to 3; Invoke restores 25 after three seconds and reverses
+ * on entering, with speed1 set to 3; Invoke restores 25 after three seconds and reverses
  * each nudge on the same axis after five.
  */
 using UnityEngine;
@@ -30,6 +30,7 @@ public class SideWayColliderScriptCar : MonoBehaviour
 			Invoke ("SpeedRetainFun", 3f);
 			transform.position = tempL;
 			Invoke ("LeftReturn", 5);
+			some2 = false;
 		}
 		if (some3) {
 			
@@ -40,6 +41,7 @@ public class SideWayColliderScriptCar : MonoBehaviour
 			Invoke ("SpeedRetainFun", 3f);
 			transform.position = tempF;
 			Invoke ("RightReturn", 5f);
+			some3 = false;
 			
 		}
 	}

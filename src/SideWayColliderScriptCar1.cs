@@ -1,5 +1,5 @@
 /*
- * Nudges this object one unit along x each frame it overlaps a SideLeft or SideRight trigger, sets
+ * Nudges this object one unit along x once as it enters a SideLeft or SideRight trigger, sets
  * speedChange to 3, and through Invoke restores 25 after three seconds and undoes each nudge after
  * five.
  */
@@ -28,11 +28,10 @@ public class SideWayColliderScriptCar1 : MonoBehaviour
 			tempL = transform.position;
 			tempL.x++;
 			speedChange.ChangeSpeed (3);
-			// Queued on every frame the flag holds, so a 40-frame stay queues 40 restores and 40
-			// one-unit returns.
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempL;
 			Invoke ("LeftReturn", 5);
+			some2 = false;
 		}
 		if (some3) {
 
@@ -42,6 +41,7 @@ public class SideWayColliderScriptCar1 : MonoBehaviour
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempF;
 			Invoke ("RightReturn", 5f);
+			some3 = false;
 
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * Each frame this object overlaps a SideLeft or SideRight trigger, it is pushed one unit along x
+ * Once as this object enters a SideLeft or SideRight trigger, it is pushed one unit along x
  * and speedChange is set to 3; Invoke restores 23 three seconds later and pushes it back five
  * seconds later.
  */
@@ -31,6 +31,7 @@ public class SideWayColliderScriptCar_021 : MonoBehaviour
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempL;
 			Invoke ("LeftReturn", 5);
+			some2 = false;
 		}
 		if (some3) {
 
@@ -39,9 +40,8 @@ public class SideWayColliderScriptCar_021 : MonoBehaviour
 			speedChange.ChangeSpeed (3);
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempF;
-			// One RightReturn is queued per frame in the zone, so after a 10-frame stay ten calls
-			// add back the ten units taken off x.
 			Invoke ("RightReturn", 5f);
+			some3 = false;
 
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * For every frame spent inside a SideLeft or SideRight trigger, this object steps one unit along x
+ * Once on entering a SideLeft or SideRight trigger, this object steps one unit along x
  * and speedChange drops to 3; a call queued for three seconds later restores 21, and one queued
  * for five seconds later reverses the step.
  */
@@ -31,17 +31,17 @@ public class SideWayColliderScriptCargo : MonoBehaviour
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempL;
 			Invoke ("LeftReturn", 5);
+			some2 = false;
 		}
 		if (some3) {
 
 			tempF = transform.position;
 			tempF.x--;
 			speedChange.ChangeSpeed (3);
-			// Each frame queues its own restore, so the last one fires three seconds after the
-			// final frame in the zone.
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempF;
 			Invoke ("RightReturn", 5f);
+			some3 = false;
 
 		}
 	}

@@ -26,6 +26,7 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
             Invoke("SpeedRetainFun", 3);
             transform.position = tempL;
             Invoke("LeftReturn", 5);
+            some2 = false;
 
         }
         if (some3)
@@ -36,6 +37,7 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
             Invoke("SpeedRetainFun", 3);
             transform.position = tempF;
             Invoke("RightReturn", 5);
+            some3 = false;
         }
 
 

@@ -1,5 +1,5 @@
 /*
- * While this object overlaps a SideLeft or SideRight trigger, every frame shifts it one unit along
+ * When this object enters a SideLeft or SideRight trigger, one shift moves it one unit along
  * x and sets speedChange to 3; Invoke brings the speed back to 19 after three seconds and undoes
  * each shift after five.
  */
@@ -30,9 +30,8 @@ public class SideWayColliderScriptTruck1 : MonoBehaviour
 			speedChange.ChangeSpeed (3);
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempL;
-			// Every frame in the zone adds one queued LeftReturn, so a 30-frame stay queues 30
-			// calls that together restore the 30 units.
 			Invoke ("LeftReturn", 5);
+			some2 = false;
 		}
 		if (some3) {
 
@@ -42,6 +41,7 @@ public class SideWayColliderScriptTruck1 : MonoBehaviour
 			Invoke ("SpeedRetainer", 3f);
 			transform.position = tempF;
 			Invoke ("RightReturn", 5f);
+			some3 = false;
 
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * Shifts an object sideways while it is inside a trigger tagged SideLeft or SideRight, then shifts
+ * Shifts an object sideways once it enters a trigger tagged SideLeft or SideRight, then shifts
  * it back later.
  */
 using UnityEngine;
@@ -25,10 +25,8 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// Each frame inside SideLeft moves the object one unit toward -x and schedules LeftReturn
-		// five seconds later, which moves it one unit back. For example, 30 frames inside queue 30
-		// returns, and five seconds on the object is back where it entered. SideRight works the
-		// same way toward +x.
+		// Entering SideLeft moves the object one unit toward -x once and schedules LeftReturn
+		// five seconds later, which moves it one unit back. SideRight works the same way toward +x.
 		if( some2 == true)
 		{
 			tempL = transform.position;
@@ -36,6 +34,7 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 			transform.position = tempL;
 			
 			Invoke("LeftReturn",5f);
+			some2 = false;
 		}
 		
 		if( some3 == true)
@@ -45,6 +44,7 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 			transform.position = tempF;
 			
 			Invoke("RightReturn",5f);
+			some3 = false;
 		}
 	}
 

@@ -1,6 +1,6 @@
 /*
- * Moves the object one unit toward -x on every frame it stays inside a trigger tagged SideRight.
- * Nothing moves it back, so the shift remains and grows with the number of frames spent inside.
+ * Moves the object one unit toward -x once as it enters a trigger tagged SideRight.
+ * Nothing moves it back, so the shift remains.
  */
 using UnityEngine;
 
@@ -25,6 +25,7 @@ public class SideWay_2 : MonoBehaviour {
 			tempL = transform.position;
 			tempL.x = tempL.x - 1f;
 			transform.position = tempL;
+			some3 = false;
 			
 		}
 	}

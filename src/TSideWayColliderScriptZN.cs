@@ -25,6 +25,7 @@ public class TSideWayColliderScriptZN : MonoBehaviour
             Invoke("speedRetainfun2", 3);
             transform.position = tempL;
             Invoke("LeftReturn", 5);
+            some2 = false;
 
         }
         if (some3)
@@ -35,6 +36,7 @@ public class TSideWayColliderScriptZN : MonoBehaviour
             Invoke("speedRetainfun2", 3);
             transform.position = tempF;
             Invoke("RightReturn", 5);
+            some3 = false;
         }
 
 

@@ -1,6 +1,6 @@
 /*
- * Pushes a traffic vehicle sideways along world x while it overlaps a Boxraycast or Boxraycast2
- * trigger. Which side of local x = 2 the vehicle is on decides whether the push happens.
+ * Pushes a traffic vehicle sideways along world x, 2.8 units once, as it enters a Boxraycast or
+ * Boxraycast2 trigger. Which side of local x = 2 the vehicle is on decides whether the push happens.
  */
 using UnityEngine;
 
@@ -28,16 +28,16 @@ public class TVehiclesRealMove : MonoBehaviour {
 		if(some == true)
 		{
 			temp = transform.position;
-			// The step is 2.8 units per frame, not per second, so at 60 frames per second the
-			// vehicle slides 168 units in one second.
 			temp.x -= (2.8f);
 			transform.position = temp;
+			some = false;
 		}
 
 		if (some1 == true) {
 			temp = transform.position;
 			temp.x += (2.8f);
 			transform.position = temp;
+			some1 = false;
 		}
 	}
 
@@ -72,7 +72,7 @@ public class TVehiclesRealMove : MonoBehaviour {
 		if(coll.gameObject.tag == "Boxraycast")
 		{
 			some = false;
-			// Leaving either trigger stops the push and turns colliderOne and colliderTwo back on.
+			// Leaving either trigger turns colliderOne and colliderTwo back on.
 			colliderOne.SetActive(true);
 			colliderTwo.SetActive(true);
 		}

@@ -1,7 +1,7 @@
 /*
  * Pushes a traffic vehicle along world z, toward -z inside a Boxraycast trigger and toward +z
- * inside a Boxraycast2 trigger, at 2.8 units per frame. Leaving either trigger stops the push and
- * reactivates colliderOne and colliderTwo.
+ * inside a Boxraycast2 trigger, 2.8 units once on entering. Leaving either trigger reactivates
+ * colliderOne and colliderTwo.
  */
 using UnityEngine;
 
@@ -31,12 +31,14 @@ public class TVehiclesRealMoveZN : MonoBehaviour {
 			temp = transform.position;
 			temp.z -= (2.8f);
 			transform.position = temp;
+			some = false;
 		}
 		
 		if (some1 == true) {
 			temp = transform.position;
 			temp.z += (2.8f);
 			transform.position = temp;
+			some1 = false;
 		}
 	}
 

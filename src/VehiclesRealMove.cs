@@ -21,20 +21,22 @@ public class VehiclesRealMove : MonoBehaviour
         if (some)
         {
             temp = transform.position;
-            temp.x = Mathf.Lerp(temp.x, temp.x + 2.8f, Time.time * 5);
+            temp.x = temp.x + 2.8f;
 
 
             transform.position = temp;
             Invoke("TurnBackLeft", 4);
+            some = false;
         }
 
         if (some1)
         {
             temp3 = transform.position;
-            temp3.x = Mathf.Lerp(temp3.x, temp3.x - 2.8f, Time.time * 5);
+            temp3.x = temp3.x - 2.8f;
 
             transform.position = temp3;
             Invoke("TurnBackRight", 4);
+            some1 = false;
         }
 
     }

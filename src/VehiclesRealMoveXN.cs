@@ -23,6 +23,7 @@ public class VehiclesRealMoveXN : MonoBehaviour
             temp.z = temp.z + 2.8f;
             transform.position = temp;
             Invoke("TurnBackLeft_XN", 4);
+            some = false;
         }
 
         if (some1)
@@ -31,6 +32,7 @@ public class VehiclesRealMoveXN : MonoBehaviour
             temp.z = temp.z - 2.8f;
             transform.position = temp;
             Invoke("TurnBackRight_XN", 4);
+            some1 = false;
         }
 
     }

@@ -20,9 +20,10 @@ public class VehiclesRealMoveZ : MonoBehaviour
         if (some)
         {
             temp = transform.position;
-            temp.z = temp.z + 2.5f;
+            temp.x = temp.x + 2.5f;
             transform.position = temp;
             Invoke("TurnBackLeft_Z", 4);
+            some = false;
         }
 
         if (some1)
@@ -31,6 +32,7 @@ public class VehiclesRealMoveZ : MonoBehaviour
             temp3.x = temp3.x - 2.5f;
             transform.position = temp3;
             Invoke("TurnBackRight_Z", 4);
+            some1 = false;
         }
 
     }
@@ -39,7 +41,7 @@ public class VehiclesRealMoveZ : MonoBehaviour
     {
         xLeftTemp_Z = transform.position;
 
-        xLeftTemp_Z.z = xLeftTemp_Z.z - 2.5f;
+        xLeftTemp_Z.x = xLeftTemp_Z.x - 2.5f;
         transform.position = xLeftTemp_Z;
     }
 

@@ -18,17 +18,19 @@ public class VehiclesRealMoveZN : MonoBehaviour
         if (some)
         {
             temp = transform.position;
-            temp.x = Mathf.Lerp(temp.x, temp.x - 2.8f, Time.time);
+            temp.x = temp.x - 2.8f;
             transform.position = temp;
             Invoke("TurnBackLeft_ZN", 4);
+            some = false;
         }
 
         if (some1)
         {
             temp = transform.position;
-            temp.x = Mathf.Lerp(temp.x, temp.x + 2.8f, Time.time);
+            temp.x = temp.x + 2.8f;
             transform.position = temp;
             Invoke("TurnBackRight_ZN", 4);
+            some1 = false;
         }
 
     }

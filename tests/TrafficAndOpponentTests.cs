@@ -63,7 +63,7 @@ public class TrafficAndOpponentTests : EngineTest
 
 		car.SendMessage("OnTriggerEnter", side);
 		Frames(10);
-		Assert.Equal(12f, car.transform.position.x, 3);
+		Assert.Equal(3f, car.transform.position.x, 3);
 		Assert.Equal(3f, car.speed);
 		car.SendMessage("OnTriggerExit", side);
 
@@ -71,7 +71,7 @@ public class TrafficAndOpponentTests : EngineTest
 		Assert.Equal(3f, car.speed);
 		EngineHost.Run(0.4f);
 		Assert.Equal(25f, car.speed);
-		Assert.Equal(12f, car.transform.position.x, 3);
+		Assert.Equal(3f, car.transform.position.x, 3);
 		EngineHost.Run(2f);
 		Assert.Equal(2f, car.transform.position.x, 3);
 		Assert.Equal(7f, car.transform.position.z, 3);
@@ -113,7 +113,7 @@ public class TrafficAndOpponentTests : EngineTest
 		Collider box = Trigger("Boxraycast");
 		car.SendMessage("OnTriggerEnter", box);
 		Frames(5);
-		Assert.Equal(17f, car.transform.position.x, 3);
+		Assert.Equal(5.8f, car.transform.position.x, 3);
 		car.SendMessage("OnTriggerExit", box);
 		Assert.True(car.colliderOne.activeSelf && car.colliderTwo.activeSelf);
 
@@ -122,7 +122,7 @@ public class TrafficAndOpponentTests : EngineTest
 		EngineHost.Run(0.2f);
 		Assert.False(truck.arrow1.activeSelf);
 		EngineHost.Run(0.8f);
-		Assert.Equal(17f, car.transform.position.x, 3);
+		Assert.Equal(5.8f, car.transform.position.x, 3);
 		EngineHost.Run(0.3f);
 		Assert.Equal(3f, car.transform.position.x, 3);
 
@@ -134,6 +134,26 @@ public class TrafficAndOpponentTests : EngineTest
 		Assert.False(delay.truck3.activeSelf);
 		EngineHost.Run(0.2f);
 		Assert.True(delay.truck3.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void T15_LaneChangeIsOneSidewaysStepAndItsTurnBackEvenInTheFirstSecond()
+	{
+		var z = Wired(Make<VehiclesRealMoveZ>());
+		var zn = Wired(Make<VehiclesRealMoveZN>());
+		z.transform.position = zn.transform.position = new Vector3(3f, 0f, 5f);
+		Frames(5);
+
+		Collider box = Trigger("Boxraycast");
+		z.SendMessage("OnTriggerEnter", box);
+		zn.SendMessage("OnTriggerEnter", box);
+		Frames(5);
+		Assert.True((z.transform.position - new Vector3(5.5f, 0f, 5f)).magnitude < 1e-4f, z.transform.position.ToString());
+		Assert.True((zn.transform.position - new Vector3(0.2f, 0f, 5f)).magnitude < 1e-4f, zn.transform.position.ToString());
+		EngineHost.Run(4f);
+		Assert.True((z.transform.position - new Vector3(3f, 0f, 5f)).magnitude < 1e-4f);
+		Assert.True((zn.transform.position - new Vector3(3f, 0f, 5f)).magnitude < 1e-4f);
 		NoErrors();
 	}
 
