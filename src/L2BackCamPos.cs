@@ -1,9 +1,8 @@
 /*
  * Moves and turns a camera between its starting local pose and an offset pose, following
  * RCCCarControllerV2.camMov: set moves it toward the offset, clear moves it back, and CamPos also
- * clears that flag. Start records both poses. Update lerps with Time.time as the fraction, which
- * Vector3.Lerp clamps to 1, so at 0.5 s it sits halfway and after the first second it jumps
- * straight to the target.
+ * clears that flag. Start records both poses. Update moves the fraction between them by the
+ * frame's time, so each move takes one second and turning back starts from where it stands.
  */
 using UnityEngine;
 
@@ -14,6 +13,7 @@ public class L2BackCamPos : MonoBehaviour {
 	
 	public Vector3 pos3;
 	public Vector3 pos4;
+	float fraction;
 	void Start () {
 		
 		pos1 = new Vector3(transform.localPosition.x,transform.localPosition.y,transform.localPosition.z);
@@ -28,14 +28,16 @@ public class L2BackCamPos : MonoBehaviour {
 		
 		if(RCCCarControllerV2.camMov)
 		{
-			transform.localPosition =Vector3.Lerp(pos1,pos2,Time.time);
-			transform.localEulerAngles =Vector3.Lerp(pos3,pos4,Time.time);
+			fraction = Mathf.Clamp01(fraction + Time.deltaTime);
+			transform.localPosition =Vector3.Lerp(pos1,pos2,fraction);
+			transform.localEulerAngles =Vector3.Lerp(pos3,pos4,fraction);
 			
 		}
 		if(!RCCCarControllerV2.camMov)
 		{
-		    transform.localPosition =Vector3.Lerp(pos2,pos1,Time.time);
-			transform.localEulerAngles =Vector3.Lerp(pos4,pos3,Time.time);
+			fraction = Mathf.Clamp01(fraction - Time.deltaTime);
+		    transform.localPosition =Vector3.Lerp(pos2,pos1,1-fraction);
+			transform.localEulerAngles =Vector3.Lerp(pos4,pos3,1-fraction);
 			
 		}
 	}

@@ -416,12 +416,16 @@ public class TruckDrivingTests : EngineTest
 		Assert.True((l2.transform.localPosition - new Vector3(1f, 2f, 3f)).magnitude < 1e-4f);
 		Assert.False(cams.rCCMainCamera.activeSelf);
 		RCCCarControllerV2.camMov = true;
-		Frames(1);
+		EngineHost.Run(0.5f);
+		Assert.True((l2.transform.localPosition - new Vector3(-2.445f, 3.25f, 3.76f)).magnitude < 1e-3f);	// halfway
+		EngineHost.Run(0.5f);
 		Assert.True((l2.transform.localPosition - new Vector3(-5.89f, 4.5f, 4.52f)).magnitude < 1e-4f);
 		Assert.True(Quaternion.Angle(l2.transform.localRotation, Quaternion.Euler(16.18f, -14.1f, -1.96f)) < 0.01f);
 		Assert.True(cams.rCCMainCamera.activeSelf);
 		RCCCarControllerV2.camMov = false;
 		Frames(1);
+		Assert.True((l2.transform.localPosition - new Vector3(-5.7522f, 4.45f, 4.4896f)).magnitude < 1e-3f);
+		EngineHost.Run(1f);
 		Assert.True((l2.transform.localPosition - new Vector3(1f, 2f, 3f)).magnitude < 1e-4f);
 		Assert.True(Quaternion.Angle(l2.transform.localRotation, Quaternion.identity) < 0.01f);
 		NoErrors();
