@@ -1,8 +1,8 @@
 /*
  * Switches the car's headlights and runs three blinking modes: right, left and all four D lights
  * together. Each mode is a pair of methods that schedule each other with Invoke every 0.5 s,
- * giving a 1 s on-off cycle. Starting one side cancels the other side's pending calls, and
- * starting the D mode cancels both sides. Invoke and CancelInvoke use string names, so renaming
+ * giving a 1 s on-off cycle. Starting one side cancels the other side's and the D mode's pending
+ * calls, and starting the D mode cancels both sides. Invoke and CancelInvoke use string names, so renaming
  * any of these methods breaks the loops without a compile error.
  */
 using UnityEngine;
@@ -70,6 +70,8 @@ public class Lights : MonoBehaviour {
 		Invoke("CreateIndicatorR",0.5f);
 		CancelInvoke("CreateIndicatorL");
 		CancelInvoke("OnLeftIndicatorLight");
+		CancelInvoke("CreatIndication");
+		CancelInvoke("BothIndicatorOn");
 
 		rFindicaterLightD.SetActive(false);
 		rBindicaterlightD.SetActive(false);
@@ -105,6 +107,8 @@ public class Lights : MonoBehaviour {
 		Invoke("CreateIndicatorL",0.5f);
 		CancelInvoke("OnRightIndicatorLight");
 		CancelInvoke("CreateIndicatorR");
+		CancelInvoke("CreatIndication");
+		CancelInvoke("BothIndicatorOn");
 
 		rFindicaterLightD.SetActive(false);
 		rBindicaterlightD.SetActive(false);

@@ -105,6 +105,13 @@ public class TruckDrivingTests : EngineTest
 		Assert.True(left.activeSelf);
 		lights.OnRightIndicatorLight();
 		blinksAlone(right, left);
+
+		// One side switched on while the hazard lights blink stops them.
+		lights.BothIndicatorOn();
+		EngineHost.Run(0.3f);
+		Assert.True(lights.lFindicaterlightD.activeSelf);
+		lights.OnLeftIndicatorLight();
+		blinksAlone(left, lights.lFindicaterlightD);
 		NoErrors();
 	}
 
