@@ -343,6 +343,7 @@ public class MissionConrol2 : MonoBehaviour {
 	}
 
 	public void ReStart1 () {
+		Time.timeScale = 1;
 		Application.LoadLevel (2);
 	}
 

@@ -411,6 +411,7 @@ public class MissionConrol5 : MonoBehaviour
 	}
 	public void ReStart1()
 	{
+		Time.timeScale = 1;
 			Application.LoadLevel (2);
 
 	}

@@ -127,8 +127,8 @@ public class RCTruck : MonoBehaviour {
 
 		if(paused == false)
 		{
-			// Example: a velocity of 12.3 m/s gives 44.28, which rounds to 44 km/h.
-			currentSpeed = rigidbody.velocity.magnitude * 3.6f; //calculate km per hour from the rigidbody velocity
+			// Example: a velocity of 12.3 m/s forward gives 44.28, which rounds to 44 km/h; backward it is negative.
+			currentSpeed = Vector3.Dot(rigidbody.velocity, transform.forward) * 3.6f; //calculate km per hour from the rigidbody velocity
 			currentSpeed = Mathf.Round(currentSpeed); //round the speed to a whole number
 
 			// Trace with topSpeed 60 and a speed of 60: rear torque goes to 0 and both gear flags
@@ -236,7 +236,9 @@ public class RCTruck : MonoBehaviour {
 	public void Newgame()
 	{
 		// Reloads the first scene in the build settings; the static paused flag and the global
-		// Time.timeScale are not part of the scene, so the reload leaves them as they were.
+		// Time.timeScale are not part of the scene, so they are set back to running first.
+		Time.timeScale = 1;
+		paused = false;
 		Application.LoadLevel(0);
 	}
 	//end : pause options

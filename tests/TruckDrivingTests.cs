@@ -233,6 +233,15 @@ public class TruckDrivingTests : EngineTest
 		Frames(1);
 		Assert.Equal(0f, rc.TyreRL.motorTorque);
 		Assert.Equal(0f, rc.TyreRR.motorTorque);
+
+		// New game from the pause menu starts the first scene running.
+		EngineHost.buildScenes.AddRange(new[] { "first", "menu", "level" });
+		rc.OnClickPause();
+		rc.Newgame();
+		Frames(1);
+		Assert.Equal("first", loaded[loaded.Count - 1]);
+		Assert.False(RCTruck.paused);
+		Assert.Equal(1f, Time.timeScale);
 		NoErrors();
 	}
 

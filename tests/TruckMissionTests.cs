@@ -95,6 +95,17 @@ public class TruckMissionTests : EngineTest
 		mission.No1();
 		Assert.False(mission.quit1btn.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+
+		// Restart from a later mission's pause menu loads the level with time running.
+		EngineHost.buildScenes.AddRange(new[] { "first", "menu", "level" });
+		MissionConrol2 mission2 = Wired(Hidden("truck2").AddComponent<MissionConrol2>());
+		mission2.gameObject.SetActive(true);
+		Frames(1);
+		mission2.Paused1();
+		mission2.ReStart1();
+		Frames(1);
+		Assert.Equal("level", loaded[loaded.Count - 1]);
+		Assert.Equal(1f, Time.timeScale);
 		NoErrors();
 	}
 
