@@ -34,11 +34,11 @@ public class RotationInStore : MonoBehaviour
 				}
 				if(touchDeltaPostion.y >0 && touchDeltaPostion.x <0.5f && touchDeltaPostion.x > -0.5f)
 				{
-					if(endAng2.x <=7 && endAng2.x >=-7)
+					if(endAng2.x <7)
 					{
 						stopRot1=true;
 					}
-					if(endAng2.x >=7 && endAng2.x <=-7)
+					if(endAng2.x >=7)
 					{
 						stopRot1=false;
 					}
@@ -47,13 +47,15 @@ public class RotationInStore : MonoBehaviour
 						temp3=transform.eulerAngles;
 						temp3.x+=1.75f;
 						transform.eulerAngles=temp3;
+						endAng1.x+=1.75f;
+						endAng2.x+=1.75f;
 					}
 
-					if(endAng2.z <=10 && endAng2.z >=-10)
+					if(endAng2.z <10)
 					{
 						stopRot3=true;
 					}
-					if(endAng2.z >=10 && endAng2.z <=-10)
+					if(endAng2.z >=10)
 					{
 						stopRot3=false;
 					}
@@ -62,16 +64,18 @@ public class RotationInStore : MonoBehaviour
 						temp4=transform.eulerAngles;
 						temp4.z+=1.75f;
 						transform.eulerAngles=temp4;
+						endAng1.z+=1.75f;
+						endAng2.z+=1.75f;
 					}
 
 				}
 				if(touchDeltaPostion.y < 0 && touchDeltaPostion.x <0.5f && touchDeltaPostion.x > -0.5f)
 				{
-					if(endAng1.x <=7 && endAng1.x >=-7)
+					if(endAng1.x >-7)
 					{
 						stopRot=true;
 					}
-					if(endAng1.x >=7 && endAng1.x <=-7)
+					if(endAng1.x <=-7)
 					{
 						stopRot=false;
 					}
@@ -80,12 +84,14 @@ public class RotationInStore : MonoBehaviour
 						temp5=transform.eulerAngles;
 						temp5.x-=1.75f;
 						transform.eulerAngles=temp5;
+						endAng1.x-=1.75f;
+						endAng2.x-=1.75f;
 					}
-					if(endAng1.z <=10 && endAng1.z >=-10)
+					if(endAng1.z >-10)
 					{
 						stopRot2=true;
 					}
-					if(endAng1.z >=10 && endAng1.z <=-10)
+					if(endAng1.z <=-10)
 					{
 						stopRot2=false;
 					}
@@ -94,6 +100,8 @@ public class RotationInStore : MonoBehaviour
 						temp6=transform.eulerAngles;
 						temp6.z-=1.75f;
 						transform.eulerAngles=temp6;
+						endAng1.z-=1.75f;
+						endAng2.z-=1.75f;
 					}
 				}
 			}

@@ -207,6 +207,13 @@ public class TruckMenuTests : EngineTest
 		Input.touchList.Add(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(-5f, 0f) });
 		Frames(2);
 		Assert.Equal(3.5f, swiped.transform.eulerAngles.y, 3);
+		// Upward swipes tilt it to 7 degrees on x and past 10 on z, downward ones as far the other way.
+		Input.touchList[0] = new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0f, 5f) };
+		Frames(12);
+		Assert.True(Quaternion.Angle(swiped.transform.rotation, Quaternion.Euler(7f, 3.5f, 10.5f)) < 0.01f, swiped.transform.eulerAngles.ToString());
+		Input.touchList[0] = new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0f, -5f) };
+		Frames(24);
+		Assert.True(Quaternion.Angle(swiped.transform.rotation, Quaternion.Euler(-7f, 3.5f, -10.5f)) < 0.01f, swiped.transform.eulerAngles.ToString());
 
 		var cams = Wired(Make<StoreCams>(), true);
 		GameObject[] all = { cams.cam1, cams.cam2, cams.cam3, cams.cam4 };
