@@ -3,8 +3,8 @@
  * ground is tagged Respawn. Over such ground, dust is emitted only while GasControllor.pressing is
  * true, and the static terrian flag is raised. Terrianhitfun1 is queued for 4 s later to cut
  * torque, set the brake to 40000 and zero pressing1's input. Terrianhitfun is queued for 8.5 s
- * later to set torque to 150. Ground tagged Player stops the dust, sets torque to 275 and clears
- * terrianHitCheck.
+ * later to set torque to 150. Ground tagged Player cancels both queued calls, stops the dust, sets
+ * torque to 275 and clears terrianHitCheck.
  */
 using UnityEngine;
 
@@ -53,7 +53,8 @@ if ( Physics.Raycast( transform.position, -Vector3.up, out hit ) )
 				terrian = true;
 
 				// Once Terrianhitfun sets terrianHitCheck, no further Terrianhitfun1 calls are
-				// queued, but calls queued before that still fire up to 4 s later.
+				// queued, but calls queued before that still fire up to 4 s later, unless the
+				// truck reaches the road first.
 				if(terrianHitCheck == false)
 				{
 					Invoke ("Terrianhitfun1" , 4f);
@@ -66,6 +67,8 @@ if ( Physics.Raycast( transform.position, -Vector3.up, out hit ) )
 			if(hit.collider.gameObject.tag == "Player")
 			{
 
+				CancelInvoke ("Terrianhitfun1");
+				CancelInvoke ("Terrianhitfun");
 				GetComponent<ParticleSystem>().enableEmission = false;
 				RCCCarControllerV2.engineTorque = 275f ;
 				terrianHitCheck = false;

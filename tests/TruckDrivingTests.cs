@@ -283,6 +283,15 @@ public class TruckDrivingTests : EngineTest
 		Frames(1);
 		Assert.Equal(275f, RCCCarControllerV2.engineTorque);
 		Assert.False(dust.enableEmission);
+
+		// A second of rough ground, then the road: what was queued there no longer stalls the truck.
+		RCCCarControllerV2.brake = 2500f;
+		truck.transform.position = new Vector3(0f, 2f, 0f);
+		EngineHost.Run(1f);
+		truck.transform.position = new Vector3(100f, 2f, 0f);
+		EngineHost.Run(9f);
+		Assert.Equal(2500f, RCCCarControllerV2.brake);
+		Assert.Equal(275f, RCCCarControllerV2.engineTorque);
 		NoErrors();
 	}
 
