@@ -278,7 +278,7 @@ public class MissionConrol : MonoBehaviour {
 			step9.SetActive (false);
 			step10.SetActive (false);
 		}
-		if (instance.speed >= 58 && instance.speed <= 64) {
+		if (instance.speed >= 56 && instance.speed <= 64) {
 			step1.SetActive (false);
 			step2.SetActive (false);
 			step3.SetActive (false);
@@ -290,7 +290,7 @@ public class MissionConrol : MonoBehaviour {
 			step9.SetActive (false);
 			step10.SetActive (false);
 		}
-		if (instance.speed >= 68 && instance.speed <= 72) {
+		if (instance.speed >= 64 && instance.speed <= 72) {
 			step1.SetActive (false);
 			step2.SetActive (false);
 			step3.SetActive (false);
@@ -302,7 +302,7 @@ public class MissionConrol : MonoBehaviour {
 			step9.SetActive (true);
 			step10.SetActive (false);
 		}
-		if (instance.speed >= 80 ) {
+		if (instance.speed >= 72 ) {
 			step1.SetActive (false);
 			step2.SetActive (false);
 			step3.SetActive (false);
@@ -325,6 +325,7 @@ public class MissionConrol : MonoBehaviour {
 	{
 		levelFailed.SetActive (false);
 		Time.timeScale = 1;
+		levelFailCheck = false;
 	}
 	public void MissionGo()
 	{

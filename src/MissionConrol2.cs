@@ -119,6 +119,7 @@ public class MissionConrol2 : MonoBehaviour {
 	public void LevelClickFun () {
 		levelFailed.SetActive (false);
 		Time.timeScale = 1;
+		levelFailCheck = false;
 	}
 
 	public void MissionGo () {
@@ -239,7 +240,7 @@ public class MissionConrol2 : MonoBehaviour {
 			MissionConrol.tonal1 = true;
 		}
 		if (tMission.gameObject.tag == "Path") {
-			arrow1.SetActive (false);
+			arrow1.SetActive (true);
 			Invoke ("Arrow", 7);
 		}
 		if (tMission.gameObject.tag == "Path1") {

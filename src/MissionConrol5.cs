@@ -146,6 +146,7 @@ public class MissionConrol5 : MonoBehaviour
 	{
 		levelFailed.SetActive (false);
 		Time.timeScale = 1;
+		levelFailCheck = false;
 	}
 
 	public void MissionGo()
@@ -296,7 +297,7 @@ public class MissionConrol5 : MonoBehaviour
 		}
 
 		if (tMission.gameObject.tag == "Path") {
-			arrow1.SetActive (false);
+			arrow1.SetActive (true);
 			Invoke("Arrow",7);
 		}
 		if (tMission.gameObject.tag == "Path1") {
