@@ -315,6 +315,7 @@ public class camera_switch : MonoBehaviour {
 		if (newCamNum > 5) {
 			newCamNum = 0;
 		}
+		cam_num = newCamNum;
 		print ("... "+ newCamNum);
 		 if (newCamNum == 0) {
 			active_cam = cam;
@@ -631,10 +632,10 @@ public class camera_switch : MonoBehaviour {
 				child_cam.transform.localEulerAngles = new Vector3 (child_cam.transform.localEulerAngles.x, 0f, 0f);
 			} else if (cam_num == 5) {
 				active_cam = child_cam;
-				halmet_view_image.SetActive (false);
+				halmet_view_image.SetActive (true);
 				cam.SetActive (false);
 				child_cam.SetActive (true);
-				child_cam.transform.localPosition = new Vector3(0.45f, .5f, 0.5f);
+				child_cam.transform.localPosition = new Vector3(0, 1.4f, 0.55f);
 				child_cam.transform.localEulerAngles = new Vector3 (child_cam.transform.localEulerAngles.x, 0f, 0f);
 			} else if (cam_num == 6) {
 				active_cam = child_cam;

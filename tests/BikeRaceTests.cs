@@ -411,6 +411,10 @@ public class BikeRaceTests : EngineTest
 		Assert.True(cams.child_cam.activeSelf && !cams.cam.activeSelf);
 		cams.newCamSwitch();
 		Assert.True(cams.halmet_view_image.activeSelf);
+		cams.colission(true);		// a crash in the helmet view, then back on the bike
+		cams.alive_again();
+		Assert.True(cams.halmet_view_image.activeSelf && cams.child_cam.activeSelf && !cams.cam.activeSelf);
+		Assert.Equal(new Vector3(0f, 1.4f, 0.55f), cams.child_cam.transform.localPosition);
 		cams.newCamSwitch();
 		Assert.True(cams.cam.activeSelf && !cams.child_cam.activeSelf && !cams.halmet_view_image.activeSelf);
 		Assert.Equal(-2f, tilt.z_mean_pos);
