@@ -226,7 +226,7 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
 	}
 	//if lap has completed or not 
 	public bool is_lap_completed(){
-		if (points_covered > points_to_cover) {
+		if (points_covered > points_to_cover + total_waypoints * (current_lap - 1)) {
 			return true;
 		}
 		return false;

@@ -239,6 +239,9 @@ public class BikeRaceTests : EngineTest
 		Lap();
 		Assert.Equal("2", track.current_lap_text.text);
 		Assert.False(canvas.race_complete_mode.activeSelf);
+		EngineHost.Run(2f);
+		pm.SendMessage("OnTriggerEnter", line);		// over the line again without riding the lap
+		Assert.Equal(2, track.current_lap);
 		Lap();
 		Assert.Equal(player_movement.state.lap_complete, pm.current_state);
 		Assert.True(canvas.race_complete_mode.activeSelf);
