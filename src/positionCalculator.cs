@@ -51,8 +51,8 @@ public class positionCalculator : MonoBehaviour {
 
 		}
 
-		// The player's current value is written into the final slot.
-		tempWps [opponent.Length - 1] = player.GetComponent<distance_between_player_position_and_waypoints> ().current;
+		// The player's current value is written into the player's own slot.
+		tempWps [System.Array.IndexOf (opponent, player)] = player.GetComponent<distance_between_player_position_and_waypoints> ().current;
 		bool keepGoing = true;
 		
 		count = 0;

@@ -343,6 +343,13 @@ public class BikeRaceTests : EngineTest
 
 		EngineHost.Run(23f);		// positionCalculator counts from 25 s on
 		Assert.Equal(new[] { fast, player, stalled }, counter.opponent);
+		for (int i = 4; i <= 5; i++)
+		{
+			player.transform.position = Waypoint(pm, i);
+			Frames(1);
+		}
+		EngineHost.Run(1f);		// the next count: the player, sorted off the last slot, rides on
+		Assert.Equal(new[] { fast, player, stalled }, counter.opponent);
 		NoErrors();
 	}
 
