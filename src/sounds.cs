@@ -24,13 +24,14 @@ public class sounds : MonoBehaviour {
         val = 15;
         sound_down_flag = false;
         Engine_sound = Engine_sound_obj.GetComponent<AudioSource>();
+        action_source = action_sound.GetComponent<AudioSource>();
         colission_source = colission_sound.GetComponent<AudioSource>();
         start_sound_source = start_sound.GetComponent<AudioSource>();
         if (PlayerPrefs.GetInt("Sound") == 0)
         {
             Engine_sound.Play();
         }
-        coll = new colission();
+        coll = transform.parent.GetComponent<colission>();
 	}
 	
 	// Update is called once per frame

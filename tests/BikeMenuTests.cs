@@ -371,6 +371,7 @@ public class BikeMenuTests : EngineTest
 		sounds.Engine_sound_obj = Audio("engine");
 		sounds.colission_sound = Audio("crash");
 		sounds.start_sound = Audio("start");
+		sounds.action_sound = Audio("action");
 
 		var count = new GameObject("321");
 		count.transform.parent = canvas.game_Start_mode.transform;

@@ -66,6 +66,8 @@ public class BikeRaceTests : EngineTest
 		sound.Engine_sound_obj = Child(crash.sound_obj, "engine", typeof(AudioSource));
 		sound.colission_sound = Child(crash.sound_obj, "scrape", typeof(AudioSource));
 		sound.start_sound = Child(crash.sound_obj, "beep", typeof(AudioSource));
+		sound.action_sound = Child(crash.sound_obj, "action", typeof(AudioSource));
+		sound.clip = new[] { new AudioClip() };
 		return pm;
 	}
 
@@ -466,6 +468,9 @@ public class BikeRaceTests : EngineTest
 		GameObject voice = Child(rival.gameObject, "voice");
 		var rivalSound = voice.AddComponent<opponent_sound>();
 		rivalSound.Engine_sound_obj = Child(voice, "engine", typeof(AudioSource));
+		rivalSound.action_sound = Child(voice, "action", typeof(AudioSource));
+		rivalSound.game_play_sound = Child(voice, "game_play", typeof(AudioSource));
+		rivalSound.clip = rivalSound.game_play_clip = new[] { new AudioClip() };
 		AudioSource rivalEngine = rivalSound.Engine_sound_obj.GetComponent<AudioSource>();
 		Frames(1);
 		Assert.True(engine.isPlaying && rivalEngine.isPlaying);
@@ -487,6 +492,12 @@ public class BikeRaceTests : EngineTest
 		sound.play_starting_sound(0.8f);
 		Assert.Equal(0.8f, beep.pitch);
 		Assert.Equal(0.6f, beep.volume);
+
+		sound.play_action_sound(0);
+		rivalSound.play_action_sound(0);
+		rivalSound.play_game_play_sound(0);
+		Assert.True(sound.action_sound.GetComponent<AudioSource>().isPlaying);
+		Assert.True(rivalSound.action_sound.GetComponent<AudioSource>().isPlaying && rivalSound.game_play_sound.GetComponent<AudioSource>().isPlaying);
 		NoErrors();
 	}
 
