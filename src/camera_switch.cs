@@ -168,6 +168,7 @@ public class camera_switch : MonoBehaviour {
 					print ("77777777777");
 					cam.SetActive (true);
 					child_cam.SetActive (false);
+					ismove = false;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().x_pos = 0;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().y_rot = 0;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().z_mean_pos = -4f;
@@ -178,6 +179,7 @@ public class camera_switch : MonoBehaviour {
 					print ("88888888");
 					cam.SetActive (true);
 					child_cam.SetActive (false);
+					ismove = false;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().z_mean_pos = -2.5f;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().x_pos = 1.5f;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().y_pos = 1.5f;
@@ -188,6 +190,7 @@ public class camera_switch : MonoBehaviour {
 					print ("999999999");
 					cam.SetActive (true);
 					child_cam.SetActive (false);
+					ismove = false;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().z_mean_pos = -2.5f;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().x_pos = -1.5f;
 					cam.transform.GetComponent<Tilt_and_movement_of_cam> ().y_pos = 1.5f;

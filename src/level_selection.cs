@@ -97,14 +97,17 @@ public class level_selection : MonoBehaviour{
 	}
 	//on level two click
 	public void load_l_2(){
+		loadinCricle.SetActive (true);
 		operation = Application.LoadLevelAsync ("Level_2");
 	}
 	//on level three click
 	public void load_l_3(){
+		loadinCricle.SetActive (true);
 		operation = Application.LoadLevelAsync ("Level_3");
 	}
 	//on level four click
 	public void load_l_4(){
+		loadinCricle.SetActive (true);
 		operation = Application.LoadLevelAsync ("Level_4");
 	}
 

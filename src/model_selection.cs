@@ -154,7 +154,9 @@ public class model_selection : MonoBehaviour {
 		this.gameObject.SetActive (false);
 		main_menu_bg.SetActive (true);
 		bike_parent.GetComponent<bike_at_model_selection> ().enabled = false;
-		bikeSounObj.GetComponent<AudioSource> ().Play ();
+		if (PlayerPrefs.GetInt ("Sound", 0) == 0) {
+			bikeSounObj.GetComponent<AudioSource> ().Play ();
+		}
 
 
 	}

@@ -136,7 +136,7 @@ public class player_movement : MonoBehaviour {
 				}
 				else
 				{
-					bike.transform.localEulerAngles = new Vector3(bike.transform.localEulerAngles.x,bike.transform.localEulerAngles.y,Mathf.LerpAngle(bike.transform.localEulerAngles.z,0,5f* Time.fixedDeltaTime));
+					bike.transform.localEulerAngles = new Vector3(bike.transform.localEulerAngles.x,bike.transform.localEulerAngles.y,Mathf.LerpAngle(bike.transform.localEulerAngles.z,0,5f* Time.deltaTime));
 				}	
 			}	
 			// if the current platform is mobile
@@ -415,7 +415,7 @@ public class player_movement : MonoBehaviour {
 	{
 		if (GetComponent<CharacterController> ().enabled) 
 		{
-			float val = transform.forward.y - 9.8f * Time.deltaTime;
+			float val = - 9.8f * Time.deltaTime;
 			GetComponent<CharacterController>().Move (new Vector3(0,val,0));
 			GetComponent<CharacterController> ().Move (new Vector3(transform.forward.x,transform.forward.y,transform.forward.z) * current_speed * Time.deltaTime); 
 		}	
