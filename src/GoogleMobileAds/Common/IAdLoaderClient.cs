@@ -8,7 +8,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
     public interface IAdLoaderClient
     {
         // Ad failed to prepare due to an error.

@@ -10,7 +10,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
     public interface IBannerClient
     {
         // Ad event fired when an ad has been received.

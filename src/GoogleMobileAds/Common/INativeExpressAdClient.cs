@@ -11,7 +11,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
     public interface INativeExpressAdClient
     {
         // Ad event fired when an ad has been received.
