@@ -185,9 +185,7 @@ public class Show_turning_heavy : MonoBehaviour {
 	}
 	
 	public void set_speed_as_hit_by_other_biker(int s){
-		int temp = s;
-		temp = Mathf.Abs (temp);
-		if (hm.speed - temp > 5) {
+		if (hm.speed - Mathf.Abs (s) > 5) {
 			hm.speed += s;
 		} else {
 			hm.speed = 5;
