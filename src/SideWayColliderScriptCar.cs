@@ -7,8 +7,8 @@ using UnityEngine;
 
 public class SideWayColliderScriptCar : MonoBehaviour
 {
-	bool some2;
-	bool some3;
+	bool sideLeftEntered;
+	bool sideRightEntered;
 	Vector3 tempL;
 	Vector3 tempF;
 	Vector3 tempL1;
@@ -22,7 +22,7 @@ public class SideWayColliderScriptCar : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (some2) {
+		if (sideLeftEntered) {
 			
 			tempL = transform.position;
 			tempL.x++;
@@ -30,9 +30,9 @@ public class SideWayColliderScriptCar : MonoBehaviour
 			Invoke ("SpeedRetainFun", 3f);
 			transform.position = tempL;
 			Invoke ("LeftReturn", 5);
-			some2 = false;
+			sideLeftEntered = false;
 		}
-		if (some3) {
+		if (sideRightEntered) {
 			
 			tempF = transform.position;
 			// The right-side nudge moves along z, and RightReturn adds the unit back on z.
@@ -41,7 +41,7 @@ public class SideWayColliderScriptCar : MonoBehaviour
 			Invoke ("SpeedRetainFun", 3f);
 			transform.position = tempF;
 			Invoke ("RightReturn", 5f);
-			some3 = false;
+			sideRightEntered = false;
 			
 		}
 	}
@@ -68,11 +68,11 @@ public class SideWayColliderScriptCar : MonoBehaviour
 	void OnTriggerEnter (Collider col)
 	{
 		if (col.gameObject.tag == "SideLeft") {
-			some2 = true;
+			sideLeftEntered = true;
 		}
 		
 		if (col.gameObject.tag == "SideRight") {
-			some3 = true;
+			sideRightEntered = true;
 		}
 		
 	}
@@ -83,11 +83,11 @@ public class SideWayColliderScriptCar : MonoBehaviour
 	void OnTriggerExit (Collider coll)
 	{
 		if (coll.gameObject.tag == "SideLeft") {
-			some2 = false;
+			sideLeftEntered = false;
 			
 		}
 		if (coll.gameObject.tag == "SideRight") {
-			some3 = false;
+			sideRightEntered = false;
 		}
 	}
 

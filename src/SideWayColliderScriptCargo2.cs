@@ -3,8 +3,8 @@ using UnityEngine.UI;
 public class SideWayColliderScriptCargo2 : MonoBehaviour
 {
 
-    bool some2;
-    bool some3;
+    bool sideLeftEntered;
+    bool sideRightEntered;
     Vector3 tempL;
     Vector3 tempF;
     Vector3 tempL1;
@@ -18,7 +18,7 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
     void Update()
     {
 
-        if (some2)
+        if (sideLeftEntered)
         {
             tempL = transform.position;
             tempL.x = tempL.x + 1;
@@ -26,10 +26,10 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
             Invoke("SpeedRetainFun", 3);
             transform.position = tempL;
             Invoke("LeftReturn", 5);
-            some2 = false;
+            sideLeftEntered = false;
 
         }
-        if (some3)
+        if (sideRightEntered)
         {
             tempF = transform.position;
             tempF.z = tempF.z - 1;
@@ -37,7 +37,7 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
             Invoke("SpeedRetainFun", 3);
             transform.position = tempF;
             Invoke("RightReturn", 5);
-            some3 = false;
+            sideRightEntered = false;
         }
 
 
@@ -65,12 +65,12 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
     {
         if (col.gameObject.tag == "SideLeft")
         {
-            some2 = true;
+            sideLeftEntered = true;
         }
 
         if (col.gameObject.tag == "SideRight")
         {
-            some3 = true;
+            sideRightEntered = true;
         }
     }
 
@@ -78,11 +78,11 @@ public class SideWayColliderScriptCargo2 : MonoBehaviour
     {
         if (coll.gameObject.tag == "SideLeft")
         {
-            some2 = false;
+            sideLeftEntered = false;
         }
         if (coll.gameObject.tag == "SideRight")
         {
-            some3 = false;
+            sideRightEntered = false;
         }
     }
 }

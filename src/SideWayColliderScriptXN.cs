@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class SideWayColliderScriptXN : MonoBehaviour {
 
-	private bool some2;
-	private bool some3;
+	private bool sideLeftEntered;
+	private bool sideRightEntered;
 
 	private Vector3 tempL;
 	private Vector3 tempF;
@@ -27,24 +27,24 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 	{
 		// Entering SideLeft moves the object one unit toward -x once and schedules LeftReturn
 		// five seconds later, which moves it one unit back. SideRight works the same way toward +x.
-		if( some2 == true)
+		if( sideLeftEntered == true)
 		{
 			tempL = transform.position;
 			tempL.x = tempL.x - 1f;
 			transform.position = tempL;
 			
 			Invoke("LeftReturn",5f);
-			some2 = false;
+			sideLeftEntered = false;
 		}
 		
-		if( some3 == true)
+		if( sideRightEntered == true)
 		{
 			tempF = transform.position;
 			tempF.x = tempF.x + 1f;
 			transform.position = tempF;
 			
 			Invoke("RightReturn",5f);
-			some3 = false;
+			sideRightEntered = false;
 		}
 	}
 
@@ -66,12 +66,12 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "SideLeft")
 		{
-			some2 = true;
+			sideLeftEntered = true;
 		}
 		
 		if(col.gameObject.tag == "SideRight")
 		{
-			some3 = true;
+			sideRightEntered = true;
 		}
 	}
 	
@@ -80,12 +80,12 @@ public class SideWayColliderScriptXN : MonoBehaviour {
 	{  
 		if(coll.gameObject.tag == "SideLeft")
 		{
-			some2 = false;
+			sideLeftEntered = false;
 		}
 		
 		if(coll.gameObject.tag == "SideRight")
 		{
-			some3 = false;
+			sideRightEntered = false;
 		}
 	}
 }

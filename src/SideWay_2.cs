@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class SideWay_2 : MonoBehaviour {
 
-	private bool some3;
+	private bool sideRightEntered;
 
 	private Vector3 tempL;
 
@@ -20,12 +20,12 @@ public class SideWay_2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if( some3 == true)
+		if( sideRightEntered == true)
 		{
 			tempL = transform.position;
 			tempL.x = tempL.x - 1f;
 			transform.position = tempL;
-			some3 = false;
+			sideRightEntered = false;
 			
 		}
 	}
@@ -34,7 +34,7 @@ public class SideWay_2 : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "SideRight")
 		{
-			some3 = true;
+			sideRightEntered = true;
 		}
 	}
 	
@@ -43,7 +43,7 @@ public class SideWay_2 : MonoBehaviour {
 	{  
 		if(coll.gameObject.tag == "SideRight")
 		{
-			some3 = false;
+			sideRightEntered = false;
 		}
 	}
 }

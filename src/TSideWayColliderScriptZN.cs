@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 public class TSideWayColliderScriptZN : MonoBehaviour
 {
-    bool some2;
-    bool some3;
+    bool sideLeftEntered;
+    bool sideRightEntered;
     Vector3 tempL;
     Vector3 tempF;
     Vector3 tempL1;
@@ -17,7 +17,7 @@ public class TSideWayColliderScriptZN : MonoBehaviour
     void Update()
     {
 
-        if (some2)
+        if (sideLeftEntered)
         {
             tempL = transform.position;
             tempL.z = tempL.z + 1;
@@ -25,10 +25,10 @@ public class TSideWayColliderScriptZN : MonoBehaviour
             Invoke("speedRetainfun2", 3);
             transform.position = tempL;
             Invoke("LeftReturn", 5);
-            some2 = false;
+            sideLeftEntered = false;
 
         }
-        if (some3)
+        if (sideRightEntered)
         {
             tempF = transform.position;
             tempF.z = tempF.z - 1;
@@ -36,7 +36,7 @@ public class TSideWayColliderScriptZN : MonoBehaviour
             Invoke("speedRetainfun2", 3);
             transform.position = tempF;
             Invoke("RightReturn", 5);
-            some3 = false;
+            sideRightEntered = false;
         }
 
 
@@ -64,12 +64,12 @@ public class TSideWayColliderScriptZN : MonoBehaviour
     {
         if (col.gameObject.tag == "SideLeft")
         {
-            some2 = true;
+            sideLeftEntered = true;
         }
 
         if (col.gameObject.tag == "SideRight")
         {
-            some3 = true;
+            sideRightEntered = true;
         }
     }
 
@@ -77,11 +77,11 @@ public class TSideWayColliderScriptZN : MonoBehaviour
     {
         if (coll.gameObject.tag == "SideLeft")
         {
-            some2 = false;
+            sideLeftEntered = false;
         }
         if (coll.gameObject.tag == "SideRight")
         {
-            some3 = false;
+            sideRightEntered = false;
         }
     }
 }
