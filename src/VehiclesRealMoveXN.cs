@@ -47,9 +47,9 @@ public class VehiclesRealMoveXN : MonoBehaviour
 
     void TurnBackRight_XN()
     {
-        xLeftTemp_XN = transform.position;
-        xLeftTemp_XN.z = xLeftTemp_XN.z + 2.8f;
-       transform.position = xLeftTemp_XN;
+        xRightTemp_XN = transform.position;
+        xRightTemp_XN.z = xRightTemp_XN.z + 2.8f;
+       transform.position = xRightTemp_XN;
     }
 
     private void OnTriggerEnter(Collider col)
