@@ -104,18 +104,16 @@ public static class knock_out_markers {
 
     public static void reset() {
         how_many_enemies.knock_out_opponents_now = 12;
-        bool temp = false;
-        eliminate_0 = temp;
-        eliminate_1 = temp;
-        eliminate_2 = temp;
-        eliminate_3 = temp;
-        eliminate_4 = temp;
-        eliminate_5 = temp;
-        eliminate_6 = temp;
-        eliminate_7 = temp;
-        temp = false;
-        eliminate_8 = temp;
-        eliminate_9 = temp;
-        eliminate_10 = temp;
+        eliminate_0 = false;
+        eliminate_1 = false;
+        eliminate_2 = false;
+        eliminate_3 = false;
+        eliminate_4 = false;
+        eliminate_5 = false;
+        eliminate_6 = false;
+        eliminate_7 = false;
+        eliminate_8 = false;
+        eliminate_9 = false;
+        eliminate_10 = false;
     }
 }
