@@ -29,7 +29,6 @@ public class how_many_enemies : MonoBehaviour {
 			if(!knock_out_markers.get_flag_At(rand)){
 				if(homove_obj[rand].activeInHierarchy == false){
 					homove_obj[rand].SetActive(true);
-					homove_obj[rand].SetActive(true);
 					stand[rand].SetActive(true);
 				}else
 					i --;
