@@ -193,7 +193,6 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
 	void invoked_func_to_calculate_distance(){
 		if (pm.current_speed > 5) {
 			float temp = 1000f;
-			int which = current;
 			//if very far from road then change waypoint to closest waypoint, so as tomove normally as per the road on the next frame
 			for (int i = 0; i < total_waypoints; i++) {
 				if (Vector3.Distance (transform.position, waypoint_parent.transform.GetChild (i).position) < temp) {
